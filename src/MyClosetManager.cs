@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using TMPro;
-using Assets.Scripts;
 
 /// <summary>
 /// 着替え画面内で制御を行うスクリプト.

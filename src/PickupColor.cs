@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using TMPro;
 
 /// <summary>
 /// Recolours either all hair pieces or the chosen item's objects, and keeps the colour stored in

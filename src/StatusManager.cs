@@ -295,7 +295,7 @@ public static class StatusManager
 		}
 	}
 
-	public static string Translate_FavoriteType(EquipItemManager.FashionType favType, bool noneBlank = false)
+	public static string Translate_FavoriteType(EquipItemManager.FashionType favType, bool isShowTotalFashionValue = false)
 	{
 		if(StatusManager.LangJpn())
 		{
@@ -308,9 +308,9 @@ public static class StatusManager
 			case EquipItemManager.FashionType.Sexy:
 				return "セクシー/ゴージャス系";
 			default:
-				// Any type other than the three named ones lands here. noneBlank shows dashes
+				// Any type other than the three named ones lands here. isShowTotalFashionValue shows dashes
 				// instead of the catch-all label.
-				if(noneBlank)
+				if(isShowTotalFashionValue)
 				{
 					return "-------";
 				}else{
@@ -327,7 +327,7 @@ public static class StatusManager
 			case EquipItemManager.FashionType.Sexy:
 				return "Gorgeous / Sexy";
 			default:
-				if(noneBlank)
+				if(isShowTotalFashionValue)
 				{
 					return "-------";
 				}else{
