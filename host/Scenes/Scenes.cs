@@ -1,5 +1,7 @@
-// The builders of the game's scenes, one per scene name, as the scene files would hold them.
+// The builders of the game's scenes, one per scene name, as the scene files would hold them. Each
+// group of scenes registers itself from its own file.
 using UnityEngine;
+using UnityEngine.UI;
 
 namespace Host
 {
@@ -8,10 +10,20 @@ namespace Host
         public static void RegisterAll()
         {
             Engine.RegisterScene("Launch", Launch);
-            RegisterMore();
+            RegisterMap();
+            RegisterWorkSpace();
+            RegisterShop();
+            RegisterMyRoom();
+            RegisterPhoto();
+            RegisterBattle();
         }
 
-        static partial void RegisterMore();
+        static partial void RegisterMap();
+        static partial void RegisterWorkSpace();
+        static partial void RegisterShop();
+        static partial void RegisterMyRoom();
+        static partial void RegisterPhoto();
+        static partial void RegisterBattle();
 
         /// <summary>Launch: the Launch component with the CostumeManager (the wardrobe, for the first launch).</summary>
         static void Launch()
@@ -28,6 +40,24 @@ namespace Host
             Kit.Set(dic, "targetGameObject", girl);
             Kit.Set(dic, "autoEquipWithStart", autoEquip);
             return costume;
+        }
+
+        /// <summary>The ButtonManager with its loading canvas (message and bar) and, if given, its panel group.</summary>
+        public static ButtonManager Buttons(GameObject panelGroup = null)
+        {
+            var canvas = Kit.Obj("CanvasLoading");
+            var bm = Kit.Obj("ButtonManager", (Transform)null, typeof(ButtonManager)).GetComponent<ButtonManager>();
+            Kit.Set(bm, "_canvasLoading", canvas);
+            Kit.Set(bm, "_loadingMessage", Kit.Text("LoadingMessage", canvas, "Now Loading..."));
+            Kit.Set(bm, "_loadingBar", Kit.Obj("LoadingBar", canvas, typeof(Slider)).GetComponent<Slider>());
+            Kit.Set(bm, "_panelGroup", panelGroup ?? Kit.Obj("PanelGroup"));
+            return bm;
+        }
+
+        /// <summary>The sound effects: every clip, played through one AudioSource.</summary>
+        public static SoundEffectManager Sounds(string name = "SoundEffectManager")
+        {
+            return Kit.Obj(name, (Transform)null, typeof(AudioSource), typeof(SoundEffectManager)).GetComponent<SoundEffectManager>();
         }
     }
 }
