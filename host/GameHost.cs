@@ -54,7 +54,7 @@ namespace Host
                     default: output.WriteLine("unknown command: " + words[0]); break;
                 }
             }
-            catch (HostError e) { output.WriteLine("error: " + e.Message); }
+            catch (Exception e) { output.WriteLine("error: " + e.Message); }
             return !Engine.QuitRequested;
         }
 
@@ -100,6 +100,7 @@ namespace Host
             if (t == typeof(int)) return int.Parse(s, CultureInfo.InvariantCulture);
             if (t == typeof(float)) return Num(s);
             if (typeof(GameObject) == t) return Find(s);
+            if (t == typeof(Color)) { var c = s.Split(','); return new Color(Num(c[0]), Num(c[1]), Num(c[2]), c.Length > 3 ? Num(c[3]) : 1f); }
             throw new HostError("cannot pass " + t.Name);
         }
 
@@ -111,11 +112,12 @@ namespace Host
             Component c = FindComponent(g, cm[0]);
             string[] args = words.Skip(3).ToArray();
             MethodInfo m = c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-                .FirstOrDefault(x => x.Name == cm[1] && x.GetParameters().Length == args.Length);
+                .Where(x => x.Name == cm[1] && x.GetParameters().Length >= args.Length && x.GetParameters().Skip(args.Length).All(p => p.IsOptional))
+                .OrderBy(x => x.GetParameters().Length).FirstOrDefault();
             if (m == null) throw new HostError(cm[0] + " has no " + cm[1] + " taking " + args.Length + " argument(s)");
             var ps = m.GetParameters();
-            object[] values = new object[args.Length];
-            for (int i = 0; i < args.Length; i++) values[i] = Convert(args[i], ps[i].ParameterType);
+            object[] values = new object[ps.Length];
+            for (int i = 0; i < ps.Length; i++) values[i] = i < args.Length ? Convert(args[i], ps[i].ParameterType) : ps[i].DefaultValue;
             object result = null;
             try { result = m.Invoke(c, values); }
             catch (TargetInvocationException e) { Engine.LogException(e.InnerException); }

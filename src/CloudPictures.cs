@@ -162,7 +162,7 @@ public class CloudPictures : MonoBehaviour {
 		query.OrderByDescending("createDate");
 
 		query.FindAsync((List<NCMBFile> objList ,NCMBException error) => {
-			if (error != null) {
+			if (error != null || objList.Count == 0) {
 				textLoadInfo.text = "Search failed...";
 				textLoadInfo.text = StatusManager.LangJpn ()
 					   ? "画像の検索に失敗しました。"

@@ -205,6 +205,7 @@ public class PhotoCameraController : MonoBehaviour {
 		} else {
 			_camera.fieldOfView -= 1.0f;
 		}
+		_zoomSlider.value = _camera.fieldOfView;
 	}
 
 	/// <summary>
@@ -216,6 +217,7 @@ public class PhotoCameraController : MonoBehaviour {
 		} else {
 			_camera.fieldOfView += 1.0f;
 		}
+		_zoomSlider.value = _camera.fieldOfView;
 	}
 
 	// スクロールバーによる縮小・拡大

@@ -155,7 +155,7 @@ namespace UnityEngine
 
     public class Camera : Behaviour
     {
-        public float fieldOfView = 60f;
+        public float fieldOfView { get; set; } = 60f;
         public static Camera main
         {
             get

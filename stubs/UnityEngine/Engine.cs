@@ -263,6 +263,8 @@ namespace UnityEngine
             }
             foreach (var mb in behaviours.ToArray()) if (Runs(mb) && mb.started) CallMessage(mb, "LateUpdate");
             RunCoroutines(true);
+            // A scene activates at the end of the frame; what its Awake destroys goes with this frame.
+            if (pendingScene != null) pendingScene.Advance();
             foreach (var d in destroyQueue.ToArray())
                 if (Time.time >= d.Value - 1e-4f) { destroyQueue.Remove(d); if (d.Key) DestroyNow(d.Key); }
             var calls = posted.ToArray(); posted.Clear();
@@ -271,7 +273,6 @@ namespace UnityEngine
                 try { a(); } catch (Exception ex) { LogException(ex); }
             }
             Input.EndFrame();
-            if (pendingScene != null) pendingScene.Advance();
             Time.Advance(FrameTime);
         }
 
