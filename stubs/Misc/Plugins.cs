@@ -5,7 +5,7 @@ using UnityEngine;
 
 public class SpringBone : MonoBehaviour
 {
-    public int updateCount;
+    public int updateCount { get; private set; }
     public void UpdateSpring() { updateCount++; }
 }
 
