@@ -45,6 +45,7 @@ namespace Host
                     case "touch": Touch(words); break;
                     case "collide": Collide(words); break;
                     case "wait":
+                        if (words.Length < 2) throw new HostError("wait SECONDS");
                         string before = Engine.ActiveScene;
                         Engine.Run(Num(words[1]));
                         output.WriteLine("waited " + words[1] + " s" + (Engine.ActiveScene != before ? ", scene " + Engine.ActiveScene : ""));
@@ -54,7 +55,7 @@ namespace Host
                     default: output.WriteLine("unknown command: " + words[0]); break;
                 }
             }
-            catch (Exception e) { output.WriteLine("error: " + e.Message); }
+            catch (Exception e) when (e is HostError || e is FormatException || e is OverflowException || e is ArgumentException || e is IndexOutOfRangeException) { output.WriteLine("error: " + e.Message); }
             return !Engine.QuitRequested;
         }
 
@@ -69,15 +70,18 @@ namespace Host
             return p;
         }
 
-        /// <summary>An object by name or path (Parent/Child); active ones first.</summary>
+        /// <summary>An object by name or path (Parent/Child); active ones first; NAME#N is the N-th of several.</summary>
         public static GameObject Find(string spec)
         {
             GameObject inactive = null;
+            int hash = spec.LastIndexOf('#'), nth = 1;
+            if (hash > 0 && int.TryParse(spec.Substring(hash + 1), out nth)) spec = spec.Substring(0, hash);
+            else nth = 1;
             foreach (var g in Engine.Objects)
             {
                 string path = PathOf(g);
                 if (path != spec && !path.EndsWith("/" + spec)) continue;
-                if (g.activeInHierarchy) return g;
+                if (g.activeInHierarchy && --nth == 0) return g;
                 if (inactive == null) inactive = g;
             }
             if (inactive == null) throw new HostError("no object " + spec);
@@ -128,6 +132,7 @@ namespace Host
 
         void Click(string[] words)
         {
+            if (words.Length < 2) throw new HostError("click OBJECT");
             GameObject g = Find(words[1]);
             var b = g.GetComponent<Button>();
             if (b == null) throw new HostError(words[1] + " is not a button");
@@ -171,6 +176,7 @@ namespace Host
 
         void Collide(string[] words)
         {
+            if (words.Length < 3) throw new HostError("collide OBJECT OTHER");
             GameObject a = Find(words[1]), b = Find(words[2]);
             var col = b.GetComponent<Collider>() ?? b.AddComponent<Collider>();
             foreach (var c in a.GetComponents<MonoBehaviour>())

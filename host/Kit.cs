@@ -103,6 +103,12 @@ namespace Host
             {
                 var p = Obj(part, girl, typeof(Renderer));
                 p.GetComponent<Renderer>().material = Mat(part);
+                // The movable items stand on the head, tilted, as on the model.
+                if (part == "NurseCap" || part.Contains("Glasses"))
+                {
+                    p.transform.localPosition = new Vector3(0f, part == "NurseCap" ? 1.6f : 1.45f, 0.1f);
+                    p.transform.localRotation = Quaternion.Euler(10f, 0f, 0f);
+                }
             }
             var face = Obj("FaceMorph_Main", girl, typeof(Renderer));
             face.GetComponent<Renderer>().materials = new[] { Mat("FaceSkin"), Mat("FaceEyeShadow"), Mat("FaceLip") };

@@ -28,7 +28,8 @@ namespace Host
         /// <summary>Launch: the Launch component with the CostumeManager (the wardrobe, for the first launch).</summary>
         static void Launch()
         {
-            Costume(Kit.Girl());
+            // Dressing the saved outfit at start gives the map the player's fashion values.
+            Costume(Kit.Girl(), true);
             Kit.Obj("Launch", (Transform)null, typeof(Launch));
         }
 

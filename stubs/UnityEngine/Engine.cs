@@ -212,7 +212,8 @@ namespace UnityEngine
         {
             foreach (var co in coroutines.ToArray())
             {
-                if (!Alive(co)) { co.done = co.done || co.stopped || co.owner == null; continue; }
+                // As in Unity, deactivating the object (or destroying it) ends its coroutines.
+                if (!Alive(co)) { co.stopped = true; continue; }
                 if ((co.started || endOfFrame) && Ready(co, endOfFrame)) Step(co);
             }
             coroutines.RemoveAll(c => c.done || c.stopped || c.owner == null);

@@ -83,7 +83,9 @@ public class iTween : MonoBehaviour
         else if (loop == LoopType.loop) p = Mathf.Repeat(elapsed, span) / span;
         else p = Mathf.PingPong(elapsed, span) / span;
         float e = Ease(p);
-        Apply(new Vector3(Mathf.LerpUnclamped(from.x, to.x, e), Mathf.LerpUnclamped(from.y, to.y, e), Mathf.LerpUnclamped(from.z, to.z, e)));
+        // A turn takes the short way round, as iTween does.
+        if (kind == Kind.Rotate) Apply(new Vector3(Mathf.LerpAngle(from.x, to.x, e), Mathf.LerpAngle(from.y, to.y, e), Mathf.LerpAngle(from.z, to.z, e)));
+        else Apply(new Vector3(Mathf.LerpUnclamped(from.x, to.x, e), Mathf.LerpUnclamped(from.y, to.y, e), Mathf.LerpUnclamped(from.z, to.z, e)));
         if (loop == LoopType.none && elapsed >= span) Destroy(this);
     }
 }
