@@ -313,8 +313,7 @@ public class EquipItemDictionary : MonoBehaviour
         }
         else if (parts == EquipItemManager.PartsTypes.Accessory)
         {
-            // Accessories are never built in CreateItemClasses. This branch walks itemAccessories
-            // as it stands.
+            // CreateItemClasses builds no accessory, so this walks an empty itemAccessories.
             HideAllAccessories();
         }
         else if (parts == EquipItemManager.PartsTypes.EyeWare)
@@ -840,6 +839,7 @@ public class EquipItemDictionary : MonoBehaviour
         itemFaceLips[1] = CreateItem_Face_Lip_Red();
         itemFaceLips[2] = CreateItem_Face_Lip_Pink();
         itemFaceLips[3] = CreateItem_Face_Lip_RedBig();
+        itemAccessories = new ItemAccessory[0];
     }
     /// <summary>
     /// Hide all same parts.
@@ -1230,6 +1230,12 @@ public class EquipItemDictionary : MonoBehaviour
         item.IsUnlock = false;
         item.ItemUnlockLevel = 7;
         item.CanMove = true;
+        Transform nurseCap = targetGameObject.FindDeep("NurseCap", true).transform;
+        if (item.DefaultItemPosition == item.CustomItemPosition && item.DefaultItemRotation.Equals(item.CustomItemRotation))
+        {
+            item.DefaultItemPosition = nurseCap.localPosition;
+            item.DefaultItemRotation = nurseCap.localRotation;
+        }
         return item;
     }
     private ItemOnepiece CreateItem_Nurse_pink()
@@ -3389,8 +3395,9 @@ false, false, EquipItemManager.FashionType.All, 5)
                 GameObject targetObj = this.equipItemDic.GetParentObject().FindDeep(entry.Key, true);
                 // Default and custom both read as zero until something is saved, so the first
                 // construction records the mesh's scene transform as the default. After that the
-                // check only matches while both stored poses stay equal.
-                if (this.DefaultItemPosition == this.CustomItemPosition && this.DefaultItemRotation == this.CustomItemRotation)
+                // check only matches while both stored poses stay equal. Equals, because == on two
+                // zero quaternions is false.
+                if (this.DefaultItemPosition == this.CustomItemPosition && this.DefaultItemRotation.Equals(this.CustomItemRotation))
                 {
                     this.DefaultItemPosition = targetObj.transform.localPosition;
                     this.DefaultItemRotation = targetObj.transform.localRotation;
@@ -3791,10 +3798,8 @@ false, false, EquipItemManager.FashionType.All, 5)
             {
                 this.dicItem_NameAndMaterial.Add(entry.Key, entry.Value);
                 GameObject targetObj = this.equipItemDic.GetParentObject().FindDeep(entry.Key, true);
-                // This comparison uses the cached fields, not the PlayerPrefs-backed properties.
-                // The fields are still zero during construction, so the default pose is captured
-                // on every construction.
-                if (this.defaultItemPosition == this.customItemPosition && this.defaultItemRotation == this.customItemRotation)
+                // Same rule as for hats: the scene pose is recorded while no moved pose is saved.
+                if (this.DefaultItemPosition == this.CustomItemPosition && this.DefaultItemRotation.Equals(this.CustomItemRotation))
                 {
                     this.DefaultItemPosition = targetObj.transform.localPosition;
                     this.DefaultItemRotation = targetObj.transform.localRotation;

@@ -104,7 +104,7 @@ public class PickupColor : MonoBehaviour
             var lstRenderers = new List<Renderer>();
 
             // HairCenterなどを検索
-            GameObject targetHairCenter = characterGameObject.FindDeep(x);
+            GameObject targetHairCenter = characterGameObject.FindDeep(x, true);
 
             // その子に、Fmaterial_001のマテリアルを持つレンダラが入っているが、
             // 親とその子を含めた配列を取得

@@ -455,6 +455,10 @@ public class ShopManager : MonoBehaviour {
                         return true;
                 }
                 break;
+            case 12:
+                return CheckAvailable_EyeShadow(GetNowKindItems(nowKind)[itemIndex].ItemID);
+            case 13:
+                return CheckAvailable_FaceLip(GetNowKindItems(nowKind)[itemIndex].ItemID);
             case 11:
                 foreach (var availableId in availableItemFacesID)
                 {
@@ -1161,7 +1165,7 @@ public class ShopManager : MonoBehaviour {
         if (GetNowKindItems(_nowKindIndex)[_nowItemIndex].HasItem || isHairSalon)
         {
             //所持済みアイテム装着
-            if (CanPurchaseItem(_nowKindIndex, _nowItemIndex))
+            if (!isHairSalon || CanPurchaseItem(_nowKindIndex, _nowItemIndex))
             {
                 Debug.Log("セット完了");
                 PlayPurchaseSound();
@@ -1202,8 +1206,7 @@ public class ShopManager : MonoBehaviour {
                 StatusManager.DecreaseMoney(GetNowKindItems(_nowKindIndex)[_nowItemIndex].ItemPrice);
                 UpdateTextAboutItem(_nowKindIndex, _nowItemIndex);
                 // HasItem is now true, so this call takes the owned branch and recurses only once.
-                // That branch checks the price again against the balance left after paying. With
-                // 500 money and a 200 item, 300 remains and the item is worn.
+                // In the shop that branch wears the item without checking the money again.
                 PurchaseOrEquipItem();  // 購入したら着替える
             }
             else

@@ -419,6 +419,7 @@ public class SmartPhoneMessenger : MonoBehaviour
 	/// </summary>
 	private void Girl_ThankYou()
 	{
+		GetItem();
 		//返事をセット
 		textGirlMessage_ThankYou.text = StatusManager.LangJpn() ? 
 			"えっ！？いいんですか！？\nありがとうございます♪" : "Really!? Thanks a lot!!";
