@@ -186,7 +186,7 @@ public class EquipItemOperator : MonoBehaviour {
         // Only the first GameObject is moved. An empty list makes the [0] index throw.
         target = NowSelectedGameObjectsForCloset().ToArray ()[0];
         // The defaults are captured here and nowhere else, so ResetPosition restores what was read
-        // on the last ModeMovePosition.
+        // on the last ModeMovePosition or ModeMoveRotate.
         m_defPos = m_compPool_closet.GetInstance_MyClosetManager().GetSelectedItem().DefaultItemPosition;
         m_defRot = m_compPool_closet.GetInstance_MyClosetManager().GetSelectedItem().DefaultItemRotation;
     }
@@ -200,12 +200,9 @@ public class EquipItemOperator : MonoBehaviour {
         buttonReset.SetActive(true);
     }
 
-    /// <summary>
-    /// Does not call GetItemMoveReady, so it rotates whatever target the last ModeMovePosition (or
-    /// the Inspector) set.
-    /// </summary>
     public void ModeMoveRotate ()
     {
+        GetItemMoveReady();
         textMode.text = StatusManager.LangJpn() ? "[回転モード]" : "[Mode Rotate]";
         panelPosition.SetActive(false);
         panelRotate.SetActive(true);

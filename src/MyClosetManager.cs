@@ -356,11 +356,11 @@ public class MyClosetManager : MonoBehaviour
         Debug.Log("_nowIndex: " + _nowIndex + " m_items.Length:" + m_items.Length);
 
         // When no owned item lies ahead, the search wraps to the start once; with nothing owned
-        // the name stays "No Item." and nothing is tried on.
+        // the name stays "No Item.", nothing is tried on and the selection falls back to none.
         if (!EquipNextHavingItem())
         {
             _nowIndex = 0;
-            EquipNextHavingItem();
+            if (!EquipNextHavingItem()) _nowIndex = FIRSTINDEX;
         }
     }
 
@@ -426,17 +426,18 @@ public class MyClosetManager : MonoBehaviour
             // アイテム情報データベースに更新内容を反映する.
             m_compPool.GetInstance_EquipItemDictionary().Init();
             soundMgr.PlaySound_Accept();
-
-            // movableならテーブルを表示
-            if (m_items[index].CanMove)
-            {
-                this.btnMove.SetActive(true);
-                m_compPool.GetInstance_EquipItemOperator().GetReadyOperation();
-            }
         }
 
         // 今の装備しているパーツを再選択する(表示のため)
         this.ReSelectNowParts();
+
+        // movableならテーブルを表示 (再選択で外れた選択を戻してから)
+        if (!textItemName.text.Equals(NO_ITEM) && m_items[index].CanMove)
+        {
+            _nowIndex = index;
+            this.btnMove.SetActive(true);
+            m_compPool.GetInstance_EquipItemOperator().GetReadyOperation();
+        }
     }
 
     private bool EquipNextHavingItem()
