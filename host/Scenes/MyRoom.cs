@@ -33,16 +33,12 @@ namespace Host
             Kit.Set(op, "textMode", Kit.Text("TextMode", panel));
             Kit.Set(op, "panelColorPicker", Kit.Inactive(Kit.Obj("PanelColorPicker", gm)));
 
-            // The list of owned items: a button per item with its name, mark and unlock level.
-            var button = Kit.Obj("ListButton", (Transform)null, typeof(Image), typeof(Button));
-            Kit.Text("Text", button);
-            Kit.Obj("ImageLockMark", button, typeof(Image));
-            Kit.Text("TextUnlockLevel", button);
+            // The list of owned items.
             var buttons = Kit.Obj("EquipItemButtonManager", (Transform)null, typeof(EquipItemButtonManager)).GetComponent<EquipItemButtonManager>();
             buttons.isShop = false;
             // No shop here: an idle ShopManager stands for the empty reference, so the fill adds no running one.
             Kit.Set(buttons, "_shopMgr", Kit.Inactive(Kit.Obj("NoShop", buttons.gameObject, typeof(ShopManager))).GetComponent<ShopManager>());
-            Kit.Set(buttons, "listButtonPrefab", Engine.MakePrefab(button));
+            Kit.Set(buttons, "listButtonPrefab", ListButton());
 
             Sounds();
             Buttons();

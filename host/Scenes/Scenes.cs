@@ -55,6 +55,16 @@ namespace Host
             return bm;
         }
 
+        /// <summary>The item list's button prefab, with its name, lock mark and unlock level.</summary>
+        public static GameObject ListButton()
+        {
+            var button = Kit.Obj("ListButton", (Transform)null, typeof(Image), typeof(Button));
+            Kit.Text("Text", button);
+            Kit.Obj("ImageLockMark", button, typeof(Image));
+            Kit.Text("TextUnlockLevel", button);
+            return Engine.MakePrefab(button);
+        }
+
         /// <summary>The sound effects: every clip, played through one AudioSource.</summary>
         public static SoundEffectManager Sounds(string name = "SoundEffectManager")
         {

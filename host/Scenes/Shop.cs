@@ -65,14 +65,10 @@ namespace Host
             foreach (var f in new[] { "panelEquipIcon", "panelFaceIcon", "panelColorPallet", "panelMoveController" })
                 Kit.Set(menu, f, Kit.Obj(f, gm, typeof(Animator)));
 
-            // The item list: a button per item with its name, mark and unlock level.
-            var button = Kit.Obj("ListButton", (Transform)null, typeof(Image), typeof(Button));
-            Kit.Text("Text", button);
-            Kit.Obj("ImageLockMark", button, typeof(Image));
-            Kit.Text("TextUnlockLevel", button);
+            // The item list.
             var list = Kit.Obj("EquipItemButtonManager", (Transform)null, typeof(EquipItemButtonManager)).GetComponent<EquipItemButtonManager>();
             list.isSalon = salon;
-            Kit.Set(list, "listButtonPrefab", Engine.MakePrefab(button));
+            Kit.Set(list, "listButtonPrefab", ListButton());
             // No closet here: an idle one stands for the empty reference, so the fill adds no running one.
             Kit.Set(list, "_closetMgr", Kit.Inactive(Kit.Obj("NoCloset", list.gameObject, typeof(MyClosetManager))).GetComponent<MyClosetManager>());
 
