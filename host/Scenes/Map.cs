@@ -42,7 +42,7 @@ namespace Host
             MapTexts(setter, panel, "labelButtonApproach=Invite", "labelName=[ Name ]", "textName", "labelJob=[ Job ]", "textJob",
                 "labelLoveRate=[ LoveRate ]", "textLoveRate", "textMaxLoveRate", "labelFavoriteType=[ Favorite Fashion ]",
                 "textFavoriteType", "textFavoriteTypeValue", "labelDifficulty=[Monthly Income]", "textDifficulty", "labelDifficultyUnit",
-                "labelNeedLevel=[Need LV]", "textNeedLevel", "labelNeedLevelUnit=SweetDevil LV",
+                "labelNeedLevel=[Need LV]", "textNeedLevel", "labelNeedLevelUnit=LV",
                 "labelMyCoolValue", "labelMyGirlyValue", "labelMyGalValue", "textMyCoolValue", "textMyGirlyValue", "textMyGalValue");
             var bubble = Kit.Obj("mensFukidashi", panel);
             Kit.Set(setter, "mensFukidashi", bubble);

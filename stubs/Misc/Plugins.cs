@@ -11,7 +11,7 @@ public class SpringBone : MonoBehaviour
 
 public class GameFeatController : MonoBehaviour
 {
-    public bool iconsVisible;
+    public bool iconsVisible { get; private set; }
     public void visibleIconAd() { iconsVisible = true; }
     public void invisibleIconAd() { iconsVisible = false; }
 }

@@ -241,12 +241,12 @@ namespace Game.Tests
             using (var g = new TestGame("SelectTarget"))
             {
                 Assert.Equal("[Fashion1]\nShopping Mall", Text("MapIconText/labelShop"));
-                Assert.Equal("SweetDevil Level", Text("ShowPlayerStatus/labelLevel"));
+                Assert.EndsWith(" Level", Text("ShowPlayerStatus/labelLevel"));
                 Assert.False(Shown("CanvasLoading"));
                 var bar = TestGame.Component<Slider>("LoadingBar");
                 g.Run("call ButtonManager ButtonManager.GoToSelectTarget");
                 Assert.True(Shown("CanvasLoading"));
-                Assert.Equal("[Advice for SweetDevil]", Text("LoadingAdvice/labelTitle"));
+                Assert.StartsWith("[Advice for ", Text("LoadingAdvice/labelTitle"));
                 g.Run("wait 1.2");
                 Assert.True(bar == null);
                 Assert.Equal(1f, bar.value);

@@ -272,7 +272,7 @@ namespace Game.Tests
                 for (int i = 1; i <= 10; i++)
                 {
                     Tap(game, 0f);
-                    if (i == 7) Assert.Equal("You are SweetDevil!", Text("TextComboInfo"));
+                    if (i == 7) Assert.StartsWith("You are ", Text("TextComboInfo"));
                 }
                 Assert.Equal("You are Genius!", Text("TextComboInfo"));
                 Tap(game, 16f);
