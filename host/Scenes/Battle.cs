@@ -40,7 +40,7 @@ namespace Host
             Kit.Set(money.GetComponent<EarnMoney>(), "textMoney", Kit.Text("TextMoney", canvas));
 
             var player = Kit.Obj("Player", (Transform)null, typeof(Health), typeof(RigidbodyCharacterController), typeof(Animator),
-                typeof(AudioSource), typeof(CapsuleCollider), typeof(Rigidbody), typeof(DamageManager), typeof(SpringManager));
+                typeof(AudioSource), typeof(CapsuleCollider), typeof(DamageManager), typeof(SpringManager));
             player.tag = "Player";
             Kit.Set(player.GetComponent<DamageManager>(), "effectDamage", Kit.Inactive(Kit.Obj("EffectDamage", player)));
             player.GetComponent<SpringManager>().springBones = new[]
@@ -62,7 +62,7 @@ namespace Host
             Kit.Set(hit, "hitEffect", Kit.Inactive(Kit.Obj("HitEffect", attack, typeof(Light))));
 
             // The knocked-down body lands on the ground; its own ragdoll parts don't count as landing.
-            var body = Kit.Obj("EnemyBody", enemy, typeof(Rigidbody), typeof(BoxCollider), typeof(AudioSource), typeof(DownTheGround));
+            var body = Kit.Obj("EnemyBody", enemy, typeof(BoxCollider), typeof(AudioSource), typeof(DownTheGround));
             body.tag = "EnemyRagdoll";
             Kit.Obj("EnemyArm", body, typeof(BoxCollider)).tag = "EnemyRagdoll";
             Kit.Obj("Ground", (Transform)null, typeof(BoxCollider));

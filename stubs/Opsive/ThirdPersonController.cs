@@ -9,7 +9,6 @@ namespace Opsive.ThirdPersonController
         [SerializeField] protected float m_MaxHealth = 100f;
         float current = -1f;
 
-        public float MaxHealth { get { return m_MaxHealth; } }
         public float CurrentHealth { get { return current < 0f ? m_MaxHealth : current; } }
 
         public void Damage(float amount, Vector3 position, Vector3 force, GameObject attacker)

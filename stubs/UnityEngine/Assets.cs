@@ -13,7 +13,6 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field)] public sealed class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
     [AttributeUsage(AttributeTargets.Field)] public sealed class SpaceAttribute : Attribute { public SpaceAttribute() { } public SpaceAttribute(float height) { } }
     [AttributeUsage(AttributeTargets.Field)] public sealed class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)] public sealed class RequireComponent : Attribute { public RequireComponent(Type type) { } }
 
     public enum TextureFormat { Alpha8 = 1, ARGB4444 = 2, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
@@ -100,7 +99,6 @@ namespace UnityEngine
         }
     }
 
-    public class Shader : Object { }
 
     public class Material : Object
     {
@@ -121,8 +119,6 @@ namespace UnityEngine
         bool instanced;
         public bool enabled = true;
 
-        public Material sharedMaterial { get { return shared.Length > 0 ? shared[0] : null; } set { SetShared(value); } }
-        public Material[] sharedMaterials { get { return (Material[])shared.Clone(); } set { shared = (Material[])value.Clone(); instanced = false; } }
         void SetShared(Material m) { if (shared.Length == 0) shared = new Material[1]; shared[0] = m; }
         // As in Unity, reading material(s) gives this renderer its own copies.
         void Instance()
@@ -150,8 +146,6 @@ namespace UnityEngine
             return r;
         }
     }
-    public class MeshRenderer : Renderer { }
-    public class SkinnedMeshRenderer : Renderer { }
 
     public class Camera : Behaviour
     {
@@ -181,7 +175,6 @@ namespace UnityEngine
         public float speed = 1f;
 
         public void SetTrigger(string name) { triggers.Add(name); parameters[name] = true; }
-        public void ResetTrigger(string name) { parameters[name] = false; }
         public void SetBool(string name, bool value) { parameters[name] = value; }
         public void SetInteger(string name, int value) { parameters[name] = value; }
         public void SetFloat(string name, float value) { parameters[name] = value; }
@@ -189,7 +182,6 @@ namespace UnityEngine
         public int GetInteger(string name) { return parameters.TryGetValue(name, out var v) && v is int i ? i : 0; }
         public float GetFloat(string name) { return parameters.TryGetValue(name, out var v) && v is float f ? f : 0f; }
         public void SetLayerWeight(int layerIndex, float weight) { parameters["layer" + layerIndex] = weight; }
-        public float GetLayerWeight(int layerIndex) { return parameters.TryGetValue("layer" + layerIndex, out var v) && v is float f ? f : 0f; }
         public void Play(string stateName) { parameters["state"] = stateName; }
         internal override Component ShallowCopy()
         {
@@ -205,8 +197,6 @@ namespace UnityEngine
         public AudioClip clip;
         public bool loop;
         public float volume = 1f;
-        public float pitch = 1f;
-        public bool mute;
         public bool playOnAwake = true;
         public bool isPlaying { get; private set; }
         /// <summary>The clip last started, with PlayOneShot or Play.</summary>
@@ -214,26 +204,16 @@ namespace UnityEngine
 
         public void Play() { isPlaying = clip != null; lastPlayed = clip; }
         public void Stop() { isPlaying = false; }
-        public void Pause() { isPlaying = false; }
         public void PlayOneShot(AudioClip clip) { PlayOneShot(clip, 1f); }
         public void PlayOneShot(AudioClip clip, float volumeScale) { lastPlayed = clip; }
     }
 
     public class Collider : Component
     {
-        public bool isTrigger;
         public bool enabled = true;
     }
     public class BoxCollider : Collider { }
-    public class SphereCollider : Collider { }
     public class CapsuleCollider : Collider { }
-
-    public class Rigidbody : Component
-    {
-        public bool isKinematic;
-        public bool useGravity = true;
-        public Vector3 velocity;
-    }
 
     public class Collision
     {
@@ -247,7 +227,6 @@ namespace UnityEngine
     {
         public static Color color;
         public static void DrawWireSphere(Vector3 center, float radius) { }
-        public static void DrawLine(Vector3 from, Vector3 to) { }
     }
 }
 
@@ -255,7 +234,5 @@ namespace UnityEngine.Assertions
 {
     public static class Assert
     {
-        public static void IsTrue(bool condition) { if (!condition) throw new Exception("Assertion failed"); }
-        public static void IsNotNull(object value) { if (value == null) throw new Exception("Assertion failed: value is null"); }
     }
 }

@@ -29,10 +29,9 @@ namespace UnityEngine
         public static string ActiveScene { get; private set; } = "";
         public static int FrameCount { get; private set; }
 
-        class InvokeCall { public MonoBehaviour owner; public string method; public float at, repeat; }
+        class InvokeCall { public MonoBehaviour owner; public string method; public float at; }
 
         public static void RegisterScene(string name, Action builder) { builders[name] = builder; }
-        public static bool HasScene(string name) { return builders.ContainsKey(name); }
 
         /// <summary>Forgets every object, coroutine and scene: a new run in the same process (tests).</summary>
         public static void Reset()
@@ -220,9 +219,9 @@ namespace UnityEngine
         }
 
         // --- Invoke ---
-        internal static void AddInvoke(MonoBehaviour owner, string method, float delay, float repeat)
+        internal static void AddInvoke(MonoBehaviour owner, string method, float delay)
         {
-            invokes.Add(new InvokeCall { owner = owner, method = method, at = Time.time + delay, repeat = repeat });
+            invokes.Add(new InvokeCall { owner = owner, method = method, at = Time.time + delay });
         }
         internal static void CancelInvoke(MonoBehaviour owner, string method) { invokes.RemoveAll(i => i.owner == owner && (method == null || i.method == method)); }
         internal static bool IsInvoking(MonoBehaviour owner, string method) { return invokes.Exists(i => i.owner == owner && i.method == method); }
@@ -256,7 +255,7 @@ namespace UnityEngine
             foreach (var inv in invokes.ToArray())
             {
                 if (!invokes.Contains(inv) || Time.time < inv.at - 1e-4f) continue;
-                if (inv.repeat >= 0) inv.at += inv.repeat; else invokes.Remove(inv);
+                invokes.Remove(inv);
                 if (inv.owner == null) { invokes.Remove(inv); continue; }
                 var m = FindMethod(inv.owner.GetType(), inv.method);
                 if (m == null) Debug.LogError("Trying to Invoke method: " + inv.owner.GetType().Name + "." + inv.method + " couldn't be called.");

@@ -151,13 +151,6 @@ namespace UnityEngine
             foreach (var g in Engine.SceneObjects()) if (g.tag == tag && g.activeInHierarchy) return g;
             return null;
         }
-        public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            var list = new List<GameObject>();
-            foreach (var g in Engine.SceneObjects()) if (g.tag == tag && g.activeInHierarchy) list.Add(g);
-            return list.ToArray();
-        }
 
         // Instantiate: copies the tree, then points fields that pointed inside the original at the copy's parts.
         internal GameObject CloneTree(Transform parent)

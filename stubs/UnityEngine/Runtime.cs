@@ -10,9 +10,7 @@ namespace UnityEngine
     {
         public static float time { get; private set; }
         public static float deltaTime { get { return Engine.FrameTime * timeScale; } }
-        public static float unscaledDeltaTime { get { return Engine.FrameTime; } }
         public static float realtimeSinceStartup { get; private set; }
-        public static float timeSinceLevelLoad { get { return time; } }
         public static float timeScale = 1f;
         public static int frameCount { get { return Engine.FrameCount; } }
         internal static void Advance(float dt) { time += dt * timeScale; realtimeSinceStartup += dt; }
@@ -90,10 +88,6 @@ namespace UnityEngine
         internal static readonly List<Touch> touches = new List<Touch>();
         public static int touchCount { get { return touches.Count; } }
         public static Touch GetTouch(int index) { return touches[index]; }
-        public static bool GetMouseButtonDown(int button) { return touches.Count > 0 && touches[0].phase == TouchPhase.Began; }
-        public static bool GetMouseButton(int button) { return touches.Count > 0; }
-        public static bool GetMouseButtonUp(int button) { return touches.Count > 0 && touches[0].phase == TouchPhase.Ended; }
-        public static Vector3 mousePosition { get { return touches.Count > 0 ? (Vector3)touches[0].position : Vector3.zero; } }
 
         /// <summary>The host's touch command: one finger, seen by the game from the next frame.</summary>
         public static void SetTouch(TouchPhase phase, float x, float y)
@@ -157,15 +151,9 @@ namespace UnityEngine
 
 namespace UnityEngine.SceneManagement
 {
-    public struct Scene
-    {
-        public string name { get; internal set; }
-    }
-
     public static class SceneManager
     {
         public static AsyncOperation LoadSceneAsync(string sceneName) { return Engine.BeginLoad(sceneName); }
         public static void LoadScene(string sceneName) { Engine.BeginLoad(sceneName); }
-        public static Scene GetActiveScene() { return new Scene { name = Engine.ActiveScene }; }
     }
 }

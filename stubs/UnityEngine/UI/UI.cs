@@ -16,24 +16,15 @@ namespace UnityEngine.UI
     public class Text : Graphic
     {
         public string text = "";
-        public int fontSize = 14;
     }
 
     public class Image : Graphic
     {
         public Sprite sprite { get; set; }
-        public float fillAmount = 1f;
-        public bool preserveAspect;
-    }
-
-    public class RawImage : Graphic
-    {
-        public Texture texture;
     }
 
     public class Selectable : MonoBehaviour
     {
-        public bool interactable = true;
     }
 
     public class Button : Selectable
@@ -78,14 +69,12 @@ namespace UnityEngine.UI
     {
         public RectTransform content;
         public float verticalNormalizedPosition = 1f;
-        public float horizontalNormalizedPosition;
     }
 }
 
 namespace UnityEngine
 {
     public class Canvas : Behaviour { }
-    public class CanvasGroup : Behaviour { public float alpha = 1f; }
 }
 
 namespace UnityEngine.Events
