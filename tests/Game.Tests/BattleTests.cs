@@ -4,11 +4,12 @@ using Opsive.ThirdPersonController;
 using UnityEngine;
 using Xunit;
 
+using static Game.Tests.TestGame;
+
 namespace Game.Tests
 {
     public class BattleTests
     {
-        static bool Shown(string obj) { return GameHost.Find(obj).activeInHierarchy; }
         static float Health() { return TestGame.Component<Health>("Player").CurrentHealth; }
 
         [Fact]

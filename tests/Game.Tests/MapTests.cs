@@ -4,12 +4,12 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
+using static Game.Tests.TestGame;
+
 namespace Game.Tests
 {
     public class MapTests
     {
-        static bool Shown(string obj) { return GameHost.Find(obj).activeInHierarchy; }
-        static string Text(string obj) { return TestGame.Component<Text>(obj).text; }
         static string Played() { return TestGame.Component<AudioSource>("SoundEffectManager").lastPlayed.name; }
 
         static void Fashion(int cool, int girly, int sexy)

@@ -7,6 +7,8 @@ using UnityEngine.Purchasing;
 using UnityEngine.UI;
 using Xunit;
 
+using static Game.Tests.TestGame;
+
 namespace Game.Tests
 {
     public class PhoneTests
@@ -16,8 +18,6 @@ namespace Game.Tests
         const string Talk = "call Address(Clone) SmartPhoneMensInformationData.Talking";
         const string Next = "call PanelTalkingWindow SmartPhoneTalkingManager.NextStep";
 
-        static bool Shown(string obj) { return GameHost.Find(obj).activeInHierarchy; }
-        static string Text(string obj) { return TestGame.Component<Text>(obj).text; }
         static string Ago(int minutes) { return DateTime.Now.AddMinutes(-minutes).ToString(); }
         static string[] Texts(string list, string name) { return GameHost.Find(list).GetComponentsInChildren<Text>().Where(t => t.name == name).Select(t => t.text).ToArray(); }
         static string[] Row(int man) { return GameHost.Find("listAddress").transform.GetChild(man).GetComponentsInChildren<Text>().Where(t => t.name.StartsWith("text")).Select(t => t.text).ToArray(); }

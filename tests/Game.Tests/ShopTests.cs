@@ -4,6 +4,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
+using static Game.Tests.TestGame;
+
 namespace Game.Tests
 {
     public class ShopTests
@@ -21,8 +23,6 @@ namespace Game.Tests
             return g;
         }
 
-        static string Text(string obj) { return TestGame.Component<Text>(obj).text; }
-        static bool Shown(string obj) { return GameHost.Find(obj).activeInHierarchy; }
         static Transform[] Buttons() { return GameHost.Find("EquipItemButtonManager/list").transform.Cast<Transform>().ToArray(); }
         static string Mark(Transform b) { var i = b.Find("ImageLockMark").GetComponent<Image>(); return i.enabled ? i.sprite.name : ""; }
         static void Click(int i) { Buttons()[i].GetComponent<Button>().onClick.Invoke(); Engine.Frame(); }

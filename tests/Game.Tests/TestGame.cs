@@ -40,6 +40,10 @@ namespace Game.Tests
             return GameHost.Find(obj).GetComponent<T>();
         }
 
+        public static string Text(string obj) { return Component<UnityEngine.UI.Text>(obj).text; }
+
+        public static bool Shown(string obj) { return GameHost.Find(obj).activeInHierarchy; }
+
         public void Dispose()
         {
             Engine.Reset();

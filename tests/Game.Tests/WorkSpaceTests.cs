@@ -5,6 +5,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
+using static Game.Tests.TestGame;
+
 namespace Game.Tests
 {
     public class WorkSpaceTests
@@ -23,7 +25,6 @@ namespace Game.Tests
         }
 
         static NotesMover Notes { get { return TestGame.Component<NotesMover>("GameManager"); } }
-        static string Text(string name) { return TestGame.Component<Text>(name).text; }
         static bool Moving { get { return (bool)Kit.Get(Notes, "_nowNotesMoving"); } }
 
         static void Until(TestGame game, Func<bool> done)
