@@ -28,24 +28,24 @@ namespace Host
             var bankPanel = Kit.Obj("PanelBank", bankWindow);
             var bank = phone.GetComponent<SmartPhoneBank>();
             Kit.Set(bank, "panelBank", bankPanel);
-            PhoneTexts(bank, bankPanel, "labelHasMoney", "textHasMoney", "labelHasMoneyUnit", "labelTitle", "textInfo", "labelTotalIncome",
+            Texts(bank, bankPanel, "labelHasMoney", "textHasMoney", "labelHasMoneyUnit", "labelTitle", "textInfo", "labelTotalIncome",
                 "textTotalIncome", "labelTotalIncomeUnit", "labelButtonGetFree", "labelButtonOK");
             Kit.Set(bank, "listIncome", Kit.Obj("ListIncome", bankPanel));
             Kit.Set(bank, "incomeGroupPrefab", PrefabWithTexts("IncomeGroup", "TextAccountName", "TextIncome", "LabelIncomeUnit"));
             var loginBonus = Kit.Inactive(Kit.Obj("PanelLoginBonus", bankPanel));
             Kit.Set(bank, "panelLoginBonus", loginBonus);
-            PhoneTexts(bank, loginBonus, "lableLoginBonus", "textLoginBonus");
+            Texts(bank, loginBonus, "lableLoginBonus", "textLoginBonus");
             Kit.Set(bank, "panelPurchase", Kit.Inactive(Kit.Obj("PanelPurchase", bankWindow, typeof(Purchaser), typeof(MyIAPManager))));
 
             // The confirm and messenger windows (used by the shop's phone) keep their texts hidden with them.
             var confirm = phone.GetComponent<SmartPhoneConfirm>();
             var confirmPanel = Kit.Obj("PanelConfirm", shell);
             Kit.Set(confirm, "panelConfirm", confirmPanel);
-            PhoneTexts(confirm, confirmPanel, "textTargetMensName", "textConfirmMessage");
+            Texts(confirm, confirmPanel, "textTargetMensName", "textConfirmMessage");
             var messenger = phone.GetComponent<SmartPhoneMessenger>();
             var messages = Kit.Obj("PanelMessageWindow", shell);
             Kit.Set(messenger, "panelMessageWindow", messages);
-            PhoneTexts(messenger, messages, "textSystemMessage", "textMensMessage_Greeting", "textMensMessage_Reply",
+            Texts(messenger, messages, "textSystemMessage", "textMensMessage_Greeting", "textMensMessage_Reply",
                 "textGirlMessage_Scrounge", "textGirlMessage_ItemDetail", "textGirlMessage_ThankYou");
 
             var manager = phone.GetComponent<SmartPhoneManager>();
@@ -55,12 +55,6 @@ namespace Host
             Kit.Set(manager, "panelTalkingWindow", talk);
             Kit.Set(manager, "panelBankWindow", bankWindow);
             Kit.Set(manager, "panelMessageWindow", messages);
-        }
-
-        /// <summary>Texts under parent, each set on the component's field of its name.</summary>
-        static void PhoneTexts(Component c, GameObject parent, params string[] fields)
-        {
-            foreach (var f in fields) Kit.Set(c, f, Kit.Text(f, parent));
         }
 
         /// <summary>A prefab holding a Text child for each name.</summary>

@@ -55,6 +55,16 @@ namespace Host
             return bm;
         }
 
+        /// <summary>Texts under parent, each set on the component's field of its name; "field=text" gives its first text.</summary>
+        public static void Texts(Component c, GameObject parent, params string[] fields)
+        {
+            foreach (var f in fields)
+            {
+                string[] kv = f.Split('=');
+                Kit.Set(c, kv[0], Kit.Text(kv[0], parent, kv.Length > 1 ? kv[1] : ""));
+            }
+        }
+
         /// <summary>The item list's button prefab, with its name, lock mark and unlock level.</summary>
         public static GameObject ListButton()
         {
