@@ -16,6 +16,8 @@ namespace Host
                 Console.WriteLine("> " + line);
                 if (!host.Execute(line)) break;
             }
+            // As Unity does on quitting, what the game saved is written out.
+            UnityEngine.PlayerPrefs.Save();
             return 0;
         }
     }

@@ -246,7 +246,6 @@ namespace UnityEngine
         public static void Frame()
         {
             FrameCount++;
-            Input.BeginFrame();
             foreach (var mb in behaviours.ToArray())
                 if (Runs(mb) && !mb.started) { mb.started = true; CallMessage(mb, "Start"); }
             foreach (var co in coroutines) co.started = true;
@@ -273,6 +272,7 @@ namespace UnityEngine
                 try { a(); } catch (Exception ex) { LogException(ex); }
             }
             Input.EndFrame();
+            PlayerPrefs.Flush();
             Time.Advance(FrameTime);
         }
 

@@ -14,36 +14,39 @@ namespace UnityEngine
     {
         static Dictionary<string, JsonNode> values;
         static string loadedFrom;
-
-        static string FilePath { get { return Path.Combine(Application.persistentDataPath, "prefs.json"); } }
+        static bool dirty;
 
         static Dictionary<string, JsonNode> Values
         {
             get
             {
-                string path = FilePath;
-                if (values == null || loadedFrom != path)
+                if (values == null)
                 {
                     values = new Dictionary<string, JsonNode>();
-                    loadedFrom = path;
-                    if (File.Exists(path))
-                        foreach (var kv in JsonNode.Parse(File.ReadAllText(path)).AsObject())
+                    loadedFrom = Path.Combine(Application.persistentDataPath, "prefs.json");
+                    if (File.Exists(loadedFrom))
+                        foreach (var kv in JsonNode.Parse(File.ReadAllText(loadedFrom)).AsObject())
                             values[kv.Key] = kv.Value?.DeepClone();
                 }
                 return values;
             }
         }
 
-        /// <summary>Forgets what was read, so the next read comes from the file, as in a new run.</summary>
-        public static void Reload() { values = null; }
+        /// <summary>Writes what changed, then forgets it, so the next read comes from the file, as in a new run.</summary>
+        public static void Reload() { Flush(); values = null; }
 
-        static void Set(string key, JsonNode value) { Values[key] = value; Save(); }
+        static void Set(string key, JsonNode value) { Values[key] = value; dirty = true; }
+
+        // Changes are written once at the end of the frame that made them, not on every Set.
+        internal static void Flush() { if (dirty) Save(); }
 
         public static void Save()
         {
+            if (values == null) return;
             var obj = new JsonObject();
-            foreach (var kv in Values) obj[kv.Key] = kv.Value?.DeepClone();
-            File.WriteAllText(FilePath, obj.ToJsonString(new JsonSerializerOptions { WriteIndented = true, Encoder = System.Text.Encodings.Web.JavaScriptEncoder.UnsafeRelaxedJsonEscaping }));
+            foreach (var kv in values) obj[kv.Key] = kv.Value?.DeepClone();
+            File.WriteAllText(loadedFrom, obj.ToJsonString(new JsonSerializerOptions { WriteIndented = true, Encoder = System.Text.Encodings.Web.JavaScriptEncoder.UnsafeRelaxedJsonEscaping }));
+            dirty = false;
         }
 
         public static void SetInt(string key, int value) { Set(key, JsonValue.Create(value)); }
@@ -64,7 +67,7 @@ namespace UnityEngine
         {
             return Values.TryGetValue(key, out var v) && v is JsonValue j && j.TryGetValue(out string s) ? s : defaultValue;
         }
-        public static void DeleteKey(string key) { if (Values.Remove(key)) Save(); }
+        public static void DeleteKey(string key) { if (Values.Remove(key)) dirty = true; }
     }
 
     public static class JsonUtility

@@ -104,7 +104,6 @@ namespace UnityEngine
             t.phase = phase;
             touches[0] = t;
         }
-        internal static void BeginFrame() { }
         // After a frame a began or moved touch is held still, an ended one is gone.
         internal static void EndFrame()
         {
