@@ -63,8 +63,11 @@ namespace Game.Tests
                 g.Run("wait 1");
                 Assert.False(Shown("PanelGameOver"));
 
-                // After a respawn (health back), GameStart hides it and returns to the menu.
-                TestGame.Component<Health>("Player").SetHealth(100f);
+                // Before the respawn, GameStart can't hide it; after it (health back), GameStart hides it and returns to the menu.
+                g.Run("call GameManager GameManager.GameStart", "wait 1");
+                Assert.True(Shown("PanelGameOver"));
+                g.Run("wait 1.5");
+                Assert.Equal(100f, Health());
                 g.Run("call GameManager GameManager.OpenMain", "call GameManager GameManager.GameStart", "wait 1");
                 Assert.False(gm.isGameOver || Shown("PanelGameOver"));
                 Assert.True(Shown("PanelMenu") && !Shown("PanelMain"));
