@@ -28,9 +28,10 @@ namespace Host
         /// <summary>Launch: the Launch component with the CostumeManager (the wardrobe, for the first launch).</summary>
         static void Launch()
         {
-            // Dressing the saved outfit at start gives the map the player's fashion values.
-            Costume(Kit.Girl(), true);
+            // Launch first, so its first-launch setup saves the default outfit before the CostumeManager's
+            // Start dresses the saved outfit, which gives the map the player's fashion values.
             Kit.Obj("Launch", (Transform)null, typeof(Launch));
+            Costume(Kit.Girl(), true);
         }
 
         /// <summary>The CostumeManager: every item of the wardrobe, dressed on the given model.</summary>

@@ -19,6 +19,9 @@ namespace Game.Tests
             StatusManager.FashionValue_Sexy = sexy;
         }
 
+        /// <summary>The map's fashion values of the worn outfit: cool, girly, sexy.</summary>
+        static string MyValues() { return string.Join("|", new[] { "Cool", "Girly", "Sexy" }.Select(v => Text("GirlStatusManager/textMy" + v + "Value"))); }
+
         [Fact]
         public void First_launch_sets_up_the_player_and_pays_the_bonus_once()
         {
@@ -30,6 +33,7 @@ namespace Game.Tests
                 Assert.Equal(1, StatusManager.GetLevel());
                 Assert.Equal(100, StatusManager.GetNextExp());
                 Assert.Equal(100000, StatusManager.GetIncome().Single(kv => kv.Key.EndsWith("] Special favor")).Value);
+                Assert.Equal("5|5|5", MyValues());
 
                 // The wardrobe, read back: the default hair, clothes, face and shoes are owned and worn.
                 var dic = Scenes.Costume(Kit.Girl()).GetComponent<EquipItemDictionary>();
@@ -46,6 +50,7 @@ namespace Game.Tests
                 Assert.Equal(1, StatusManager.GetLaunchCount());
                 Assert.Equal(2, StatusManager.GetLevel());
                 Assert.Single(StatusManager.GetIncome().Keys, k => k.EndsWith("] Special favor"));
+                Assert.Equal("5|5|5", MyValues());
             }
         }
 
