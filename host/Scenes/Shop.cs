@@ -35,16 +35,16 @@ namespace Host
             // Every kind at the position of its PartsTypes value, as the shop's fixed kind numbers need.
             Kit.Set(shop, "availableKinds", (ID.PartsTypes[])Enum.GetValues(typeof(ID.PartsTypes)));
 
-            // The shop sells every clothes item, the salon every hair and face style. The shop also lists the
-            // starter style of the salon's kinds, so that NextKind, walking all kinds, finds one in each.
+            // The shop sells every clothes item, the salon every hair and face style. Each also lists the
+            // first item of the other's kinds, so that NextKind, walking all kinds, finds one in each.
             void Sells<T>(string field, bool all, params T[] some) { Kit.Set(shop, field, all ? (T[])Enum.GetValues(typeof(T)) : some); }
-            Sells<ID.ItemID_Hat>("availableItemHatsID", !salon);
-            Sells<ID.ItemID_Upper>("availableItemUppersID", !salon);
-            Sells<ID.ItemID_Bottom>("availableItemBottomsID", !salon);
-            Sells<ID.ItemID_Onepiece>("availableItemOnepiecesID", !salon);
-            Sells<ID.ItemID_Shoes>("availableItemShoessID", !salon);
-            Sells<ID.ItemID_Eyeware>("availableItemEyeWaresID", !salon);
-            Sells<ID.ItemID_HandBag>("availableItemHandBagsID", !salon);
+            Sells("availableItemHatsID", !salon, ID.ItemID_Hat.KnitCap);
+            Sells("availableItemUppersID", !salon, ID.ItemID_Upper.TShirt_Border);
+            Sells("availableItemBottomsID", !salon, ID.ItemID_Bottom.SportPants);
+            Sells("availableItemOnepiecesID", !salon, ID.ItemID_Onepiece.Nurse_Pink);
+            Sells("availableItemShoessID", !salon, ID.ItemID_Shoes.Heel_Black);
+            Sells("availableItemEyeWaresID", !salon, ID.ItemID_Eyeware.GlassesTypeA_Black);
+            Sells("availableItemHandBagsID", !salon, ID.ItemID_HandBag.Bag_TypeA_Orange);
             Sells<ID.ItemID_Accessory>("availableItemAccessoriesID", !salon);
             Sells("availableItemHairsID", salon, ID.ItemID_HairFont.Hair_TypeA);
             Sells("availableItemHairBacksID", salon, ID.ItemID_HairBack.HairBack_Middle);

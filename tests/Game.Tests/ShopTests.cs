@@ -210,8 +210,13 @@ namespace Game.Tests
         {
             using (var g = Open("GoToSalon", 20000))
             {
+                // Of a clothes kind the salon lists only the first item, so NextKind finds one in every kind.
                 g.Run("call GameManager ShopManager.SelectKind_Upper");
-                Assert.Empty(Buttons());
+                Assert.Single(Buttons());
+                g.Run("call GameManager ShopManager.SelectKind_HairBack", "call GameManager ShopManager.NextKind");
+                Assert.Equal("Border T-Shirt", Text("textItemName"));
+                g.Run(Enumerable.Repeat("call GameManager ShopManager.NextKind", 14).ToArray());
+                Assert.Equal("HairBack Middle", Text("textItemName"));
                 g.Run("call GameManager ShopManager.SelectKind_Hair");
                 Assert.Equal(new[] { "equipNowMark", "lockMark" }, Buttons().Take(2).Select(Mark));
                 bool up = false;
