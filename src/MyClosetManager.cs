@@ -387,11 +387,17 @@ public class MyClosetManager : MonoBehaviour
     #region 着衣 members
 
     /// <summary>
-    /// Order matters: the item info is shown first so the "No Item." check below sees this index's
-    /// name, and every equip flag of the part is cleared before one is set.
+    /// With no owned item selected (index FIRSTINDEX, as after "No Item.") equipping is refused
+    /// before anything worn is cleared; otherwise every equip flag of the part is cleared before one
+    /// is set.
     /// </summary>
     public void DoEquipItem(int index)
     {
+        if (index == FIRSTINDEX || !m_items[index].HasItem)
+        {
+            soundMgr.PlaySound_Deny();
+            return;
+        }
         ShowItemInfo(index);
         _nowIndex = index;
 

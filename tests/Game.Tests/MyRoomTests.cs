@@ -75,7 +75,7 @@ namespace Game.Tests
 
                 g.Run("call GameManager MyClosetManager.SelectedHat", "call GameManager MyClosetManager.NextItem");
                 Assert.Equal("No Item.", Text("textItemName"));
-                g.Run("call GameManager MyClosetManager.EquipItem");
+                Assert.DoesNotContain("[Exception]", g.Run("call GameManager MyClosetManager.EquipItem"));
                 Assert.False(Worn("KnitCap"));
                 Assert.Equal(0, PlayerPrefs.GetInt("equip_Hat"));
                 g.Run("call GameManager MyClosetManager.PreviousItem");
