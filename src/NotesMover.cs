@@ -520,7 +520,7 @@ public class NotesMover : MonoBehaviour
             // _nowNotesMoving false first, so that exit does not score twice.
             if (rt.sizeDelta.x <= 30f || !_nowNotesMoving)
             {
-                if (rt.sizeDelta.x <= 30f)
+                if (rt.sizeDelta.x <= 30f && _nowNotesMoving)
                 {
                     DoAction_Bad();
                 }

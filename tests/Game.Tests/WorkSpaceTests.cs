@@ -247,6 +247,13 @@ namespace Game.Tests
                 }
                 game.Run("wait 1.3");
                 Assert.Equal("", Text("TextComboInfo"));
+
+                // A tap after the circle shrank to 30 or less, before the note times out, is rated once.
+                game.Run("call HowToTalking HowToTalking.SkipTips");
+                Until(game, () => Moving && TestGame.Component<Image>("NotesCircle").rectTransform.sizeDelta.x <= 30f);
+                float score = (float)Kit.Get(Notes, "_scoreFavoriteValue");
+                game.Run("call GameManager NotesMover.StopNotesCircle", "wait 0.1");
+                Assert.Equal(score - 2f / (int)Kit.Get(Notes, "_notesTotalCount"), (float)Kit.Get(Notes, "_scoreFavoriteValue"), 4);
             }
         }
 
