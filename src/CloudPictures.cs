@@ -116,7 +116,7 @@ public class CloudPictures : MonoBehaviour {
 		}
 	}
 
-	public void SetPictureToList( Sprite sprite )
+	public void SetPictureToList( Sprite sprite, int index )
 	{
 		var obj = Instantiate(picturePrefab);
 		obj.transform.SetParent(list.transform, false);
@@ -124,8 +124,8 @@ public class CloudPictures : MonoBehaviour {
 		Transform child = obj.transform;
 		child.GetComponent<Image>().sprite = sprite;
 
-		// The sprite is cached under _nowIndex as it stands when the download finishes.
-		m_cache.SetCloudPictures (_nowIndex, sprite);
+		// The sprite is cached under the index it was asked for.
+		m_cache.SetCloudPictures (index, sprite);
 	}
 
 
@@ -144,7 +144,7 @@ public class CloudPictures : MonoBehaviour {
 		if ( sp == null ) {
 			LoadOneImage (index);
 		} else {
-			SetPictureToList (sp);
+			SetPictureToList (sp, index);
 		}
 	}
 
@@ -160,6 +160,8 @@ public class CloudPictures : MonoBehaviour {
 		query.Skip = index;
 		query.Limit = 1;
 		query.OrderByDescending("createDate");
+		// The page shown when asked; a picture that arrives after paging on is only cached.
+		int page = _nowIndex;
 
 		query.FindAsync((List<NCMBFile> objList ,NCMBException error) => {
 			if (error != null || objList.Count == 0) {
@@ -168,6 +170,11 @@ public class CloudPictures : MonoBehaviour {
 					   ? "画像の検索に失敗しました。"
 					   : "Search failed...";
 				Invoke ("ClearInfo", 2);
+				// Past the oldest upload the index steps back and the last picture is shown again.
+				if (error == null && 0 < index && index == _nowIndex) {
+					_nowIndex--;
+					LoadPictures(_nowIndex);
+				}
 			} else {
 				foreach(var fileData in objList)
 				{
@@ -182,7 +189,7 @@ public class CloudPictures : MonoBehaviour {
 						}else{
 							// ダウンロード成功
 							textLoadInfo.text = string.Empty;
-							SetBytes(fileByte);
+							SetBytes(fileByte, index, page == _nowIndex);
 						}
 					});
 				}
@@ -191,7 +198,7 @@ public class CloudPictures : MonoBehaviour {
 
 	}
 
-	void SetBytes(byte[] b)
+	void SetBytes(byte[] b, int index, bool show)
 	{
 		// 画像バイナリからTexture2Dを作成
 		Texture2D texture = new Texture2D(380, 608, TextureFormat.ARGB32, false, false);
@@ -201,7 +208,11 @@ public class CloudPictures : MonoBehaviour {
 			texture, new Rect (0, 0, texture.width, texture.height), 
 			Vector2.zero);
 
-		SetPictureToList (sp);
+		if (show) {
+			SetPictureToList (sp, index);
+		} else {
+			m_cache.SetCloudPictures (index, sp);
+		}
 
 		// Releases textures that are no longer referenced, such as the one from the picture just
 		// removed.

@@ -166,6 +166,11 @@ namespace Game.Tests
                 Assert.Equal(new[] { 1 }, Shown());
                 game.Run("call CloudPictures CloudPictures.LoadPreviousPictures", "wait 0.1");
                 Assert.Equal(new[] { 2 }, Shown());
+                // Paging on before a download is in: only the page now shown is added, each picture cached under its own index.
+                game.Run("call CloudPictures CloudPictures.PictureRefresh", "wait 0.1", "call CloudPictures CloudPictures.LoadNextPictures", "call CloudPictures CloudPictures.LoadNextPictures", "wait 0.1");
+                Assert.Equal(new[] { 1 }, Shown());
+                Assert.Contains("Get cache picture!", game.Run("call CloudPictures CloudPictures.LoadPreviousPictures"));
+                Assert.Equal(new[] { 2 }, Shown());
                 game.Run("call CloudPictures CloudPictures.LoadPictres", "wait 0.1");
                 Assert.Equal(new[] { 2, 3, 2 }, Shown());
             }
@@ -185,10 +190,12 @@ namespace Game.Tests
                 game.Run("wait 2");
                 Assert.Equal("", LoadInfo);
 
-                // Past the oldest there is nothing to find.
+                // Past the oldest there is nothing to find: the oldest is shown again and Previous goes on from it.
                 game.Run("call CloudPictures CloudPictures.LoadNextPictures", "wait 0.1", "call CloudPictures CloudPictures.LoadNextPictures", "wait 0.1", "call CloudPictures CloudPictures.LoadNextPictures", "wait 0.1");
                 Assert.Equal("Search failed...", LoadInfo);
-                Assert.Empty(Shown());
+                Assert.Equal(new[] { 1 }, Shown());
+                game.Run("call CloudPictures CloudPictures.LoadPreviousPictures", "wait 0.1");
+                Assert.Equal(new[] { 2 }, Shown());
 
                 // With the uploads gone, the pictures seen come from the cache, which outlives the scene.
                 Directory.Delete(Path.Combine(game.Data, "ncmb"), true);
