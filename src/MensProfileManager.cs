@@ -118,9 +118,8 @@ public class MensProfileManager : MonoBehaviour
     /// </summary>
     public void SetLoveRateDecreaseDateTime(MensId id)
     {
-        // ToString uses the current culture, so anything parsing this value back must use the same
-        // culture.
-        this.GetMensProfileDatas(id).LoveRateDecreaseDateTime = System.DateTime.Now.AddMinutes(this.GetMensProfileDatas(id).LoveRateDecreaseInterval).ToString();
+        // Written in the invariant culture, so a change of the device's locale reads it back the same.
+        this.GetMensProfileDatas(id).LoveRateDecreaseDateTime = System.DateTime.Now.AddMinutes(this.GetMensProfileDatas(id).LoveRateDecreaseInterval).ToString(System.Globalization.CultureInfo.InvariantCulture);
     }
 
 

@@ -162,9 +162,8 @@ public class SmartPhoneMensInformationData : MonoBehaviour
             return StatusManager.LangJpn() ? "入金済み" : "Transfer complete.";
         }
 
-        // The stored completion time is parsed with the current culture, the same way it has to
-        // have been written.
-        TimeSpan remainTime = DateTime.Parse(m_mensProfileMgr.GetMensProfileDatas(m_mensId).EarnCompleteDateTime) - DateTime.Now;
+        // The stored completion time is parsed in the invariant culture it was written in.
+        TimeSpan remainTime = DateTime.Parse(m_mensProfileMgr.GetMensProfileDatas(m_mensId).EarnCompleteDateTime, System.Globalization.CultureInfo.InvariantCulture) - DateTime.Now;
 
         if (remainTime.TotalMinutes <= 0)
         {

@@ -94,6 +94,15 @@ namespace Game.Tests
             }
         }
 
+        // Runs a step with the device's locale set to German, which writes dates day first.
+        static void InGerman(Action step)
+        {
+            var culture = System.Globalization.CultureInfo.CurrentCulture;
+            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try { step(); }
+            finally { System.Globalization.CultureInfo.CurrentCulture = culture; }
+        }
+
         [Fact]
         public void Asking_a_man_at_max_love_sets_his_earning_then_the_bank_lists_the_transfer()
         {
@@ -109,6 +118,8 @@ namespace Game.Tests
 
                 g.Run(Next);
                 Assert.False(Shown("PanelTalkingWindow"));
+                Assert.Matches("^0 h (9|10) min$", Row(0)[5]);
+                InGerman(() => Assert.DoesNotContain("[Exception]", g.Run(Phone + "OpenMensInformationWindow")));
                 Assert.Matches("^0 h (9|10) min$", Row(0)[5]);
 
                 PlayerPrefs.SetString("EarnStartTime_Man1", Ago(1));
@@ -204,10 +215,11 @@ namespace Game.Tests
                 Assert.Equal(10000, StatusManager.GetIncome().Single(kv => kv.Key.EndsWith("Login Bonus")).Value);
                 Assert.Equal(DateTime.Today, DateTime.Parse(PlayerPrefs.GetString("LastLoginDate")));
 
-                // Collected, then the map again the same day: no second bonus.
+                // Collected, then the map again the same day, with the device's locale changed: no second bonus.
                 g.Run(Phone + "OpenBankWindow", Bank + "OK");
                 Engine.Reset();
-                new GameHost(g.Out).Start("SelectTarget");
+                InGerman(() => new GameHost(g.Out).Start("SelectTarget"));
+                Assert.DoesNotContain("[Exception]", g.Out.ToString());
                 Assert.Empty(StatusManager.GetIncome());
             }
         }
