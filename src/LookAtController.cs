@@ -101,8 +101,8 @@ public class LookAtController : MonoBehaviour {
         var rot_goal = Quaternion.LookRotation(lookAtDefaultTarget.transform.position - this.self.transform.position).eulerAngles;      // 向く方向
         var now = this.self.transform.rotation.eulerAngles;                                                                             // 現在の向いてる方向
 
-        // Snaps straight to the goal angles with no damping.
-        this.self.transform.localEulerAngles = new Vector3(rot_goal.x, rot_goal.y, now.z);         // （ローカル）転換
+        // Snaps straight to the goal angles with no damping; they are world angles, as is now.
+        this.self.transform.eulerAngles = new Vector3(rot_goal.x, rot_goal.y, now.z);
 
     }
 
@@ -114,7 +114,7 @@ public class LookAtController : MonoBehaviour {
         var rot_goal = Quaternion.LookRotation(target.transform.position - this.self.transform.position).eulerAngles;      // 向く方向
         var now = this.self.transform.rotation.eulerAngles;        // 現在の向いてる方向
 
-        this.self.transform.localEulerAngles = new Vector3(rot_goal.x, rot_goal.y, now.z);         // （ローカル）転換
+        this.self.transform.eulerAngles = new Vector3(rot_goal.x, rot_goal.y, now.z);
     }
 
     // カメラを見つめるかどうかを取得する

@@ -137,6 +137,9 @@ namespace Game.Tests
                 game.Run("set ToggleLookCamera Toggle.isOn false", "wait 0.5");
                 Assert.False(eye.GetComponent<LookAtController>().GetLookMe());
                 Assert.True(Vector3.Dot(eye.forward, Vector3.back) > 0.99f);
+                // The girl turned: the eyes still look ahead of her.
+                game.Run("call Girl Transform.Rotate 0 90 0", "wait 0.5");
+                Assert.True(Vector3.Dot(eye.forward, (GameHost.Find("EyeTarget").transform.position - eye.position).normalized) > 0.99f);
             }
         }
 
