@@ -18,9 +18,8 @@ public class SetPosition : MonoBehaviour
     void Start()
     {
         _defaultRotation = transform.localRotation;
-        // The Inspector values are used as raw quaternion components, not angles, and only w is
-        // kept from the starting local rotation.
-        transform.rotation = new Quaternion(rotationX, rotationY, rotationZ, _defaultRotation.w);
+        // The Inspector values are degrees about each axis, turned from the starting rotation.
+        transform.rotation = _defaultRotation * Quaternion.Euler(rotationX, rotationY, rotationZ);
     }
 
     // Update is called once per frame

@@ -52,7 +52,7 @@ namespace Host
             // The enemy, turned to face the player and scaled up; its attack hits what is tagged Player, with a flash.
             var enemy = Kit.Obj("Enemy", (Transform)null, typeof(SetPosition), typeof(SetScale));
             enemy.transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
-            Kit.Set(enemy.GetComponent<SetPosition>(), "rotationY", -0.7071068f);
+            Kit.Set(enemy.GetComponent<SetPosition>(), "rotationY", -180f);
             var scale = enemy.GetComponent<SetScale>();
             Kit.Set(scale, "scaleX", 1.5f); Kit.Set(scale, "scaleY", 1.5f); Kit.Set(scale, "scaleZ", 1.5f);
             var attack = Kit.Obj("EnemyAttack", enemy, typeof(BoxCollider), typeof(AudioSource), typeof(EnemyDamageManager));
