@@ -9,8 +9,10 @@ public static class ScreenshotCaptor
     {
         // 画像の保存先と名前を指定
         string imagePath = imageName; // Unity Editor
-        // The wait loop below polls this full path under persistentDataPath.
-        imagePath = Path.Combine(Application.persistentDataPath, imageName);
+        // A phone saves the screenshot under persistentDataPath, the editor and a desktop build
+        // beside the working folder; the wait loop below polls that path.
+        if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
+            imagePath = Path.Combine(Application.persistentDataPath, imageName);
 
         // 同名の画像が存在する場合は削除
         File.Delete(imagePath);
