@@ -325,7 +325,7 @@ public class GamePlayManager : MonoBehaviour
 
     private string GetResultMessage()
     {
-        return StatusManager.LangJpn() ? "[獲得した好感度] \n" : "[Get LoveRate] \n" +
+        return (StatusManager.LangJpn() ? "[獲得した好感度] \n" : "[Get LoveRate] \n") +
          m_compPool.GetInstance_NotesMover().GetGameResult().loveRate;
     }
 

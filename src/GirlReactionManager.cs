@@ -85,6 +85,10 @@ public class GirlReactionManager : MonoBehaviour
 
     AudioSource
         m_audio;
+
+    // The bubble's running timer, stopped when a new message takes its place.
+    Coroutine
+        m_voice;
     
 
 
@@ -289,9 +293,9 @@ public class GirlReactionManager : MonoBehaviour
     // ボイスをセットして表示
     public void ShowVoice(string msg)
     {
-        // Each call starts its own coroutine, so a second message shown within 2 seconds is
-        // cleared early when the first coroutine's timer ends.
-        StartCoroutine(this.ShowIconFukidashiAndHide(msg, 2.0f));
+        // A new message stops the earlier timer, so each message shows its full 2 seconds.
+        if (this.m_voice != null) StopCoroutine(this.m_voice);
+        this.m_voice = StartCoroutine(this.ShowIconFukidashiAndHide(msg, 2.0f));
     }
 
     #endregion

@@ -36,7 +36,7 @@ public class HighlightObject : MonoBehaviour
             iTween.ScaleTo(
                 gameObject,
                 iTween.Hash(
-                    "scale", new Vector3(_defScale.x * 1.07f,_defScale.y * 1.07f,0),
+                    "scale", new Vector3(_defScale.x * 1.07f,_defScale.y * 1.07f,_defScale.z * 1.07f),
                     "time", 0.7f,
                     "loopType", "pingPong",
                     "easetype", iTween.EaseType.easeInOutCubic

@@ -264,6 +264,8 @@ public class PhotoCameraController : MonoBehaviour {
 	{
 		_soundMgr.PlaySound_Cancel ();
 
+		// The preview's sprite is made anew for each photo, so it goes with the preview.
+		Destroy (m_img.sprite);
 		m_img.sprite = null;
 		m_img.enabled = false;
 		m_panelConfirm.SetActive (false);

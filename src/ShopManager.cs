@@ -767,8 +767,12 @@ public class ShopManager : MonoBehaviour {
         if (playSound)
             PlaySelectItemSound();
 
-        _nowItemIndex--;
-        ItemIndexDecreaseCheck(_nowKindIndex);
+        // Steps back over unavailable items, which ShowItemDetails would skip forward from.
+        do
+        {
+            _nowItemIndex--;
+            ItemIndexDecreaseCheck(_nowKindIndex);
+        } while (!AvailableCheck(_nowKindIndex, _nowItemIndex));
         ShowItemDetails(_nowKindIndex, _nowItemIndex, false);
     }
     #endregion

@@ -177,7 +177,7 @@ public class SmartPhoneMensInformationData : MonoBehaviour
         }
 
         // 入金まで残り時間を表示
-        return remainTime.Hours.ToString() + " h " + remainTime.Minutes.ToString() + " min";
+        return ((int)remainTime.TotalHours).ToString() + " h " + remainTime.Minutes.ToString() + " min";
     }
 
     public void Talking()
