@@ -612,6 +612,9 @@ public class ShopManager : MonoBehaviour {
         else
             GetNowKindItems(nowKind)[itemIndex].EquipOnlyItem();    //アイテム装着
 
+        // EquipOnlyItem adds a worn item's values each time it is shown, so the shop counts the
+        // totals again from what she wears.
+        if (!isHairSalon) m_compPool.GetInstance_EquipItemDictionary().InitFashionStatus();
     }
 
     public void UpdateItemInformation()
@@ -1182,10 +1185,8 @@ public class ShopManager : MonoBehaviour {
                     m_compPool.GetInstance_EquipItemOperator().DoneChangeHairColor();
                     StatusManager.DecreaseMoney(GetNowKindItems(_nowKindIndex)[_nowItemIndex].ItemPrice);
                 }
-                if (isHairSalon)
-                {
-                    m_compPool.GetInstance_EquipItemDictionary().InitFashionStatus();
-                }
+                // The totals follow what she now wears, in the shop as in the salon.
+                m_compPool.GetInstance_EquipItemDictionary().InitFashionStatus();
                 UpdateTextAboutItem(_nowKindIndex, _nowItemIndex);
                 ReSelectNowParts();
             }

@@ -94,6 +94,8 @@ namespace Game.Tests
         {
             using (var g = Open("GoToShop", 14000))
             {
+                int[] Totals() { return new[] { StatusManager.FashionValue_Cool, StatusManager.FashionValue_Girly, StatusManager.FashionValue_Sexy }; }
+                int[] start = Totals();
                 g.Run("call ShopSelector ShopSelector.Shop_Girly", "call GameManager ShopManager.SelectKind_Shoes_Shop", "click ListButton(Clone)", Buy);
                 Assert.Equal("money is Not enough.", Text("textInformation"));
                 Assert.Equal(14000, StatusManager.GetMoney());
@@ -108,6 +110,10 @@ namespace Game.Tests
                 Assert.Equal(7004, PlayerPrefs.GetInt("equip_Shoes"));
                 Assert.True(GameHost.Find("Girl/RunningShoes").activeSelf);
                 Assert.False(GameHost.Find("Girl/Heel").activeSelf);
+                // Running Shoes, Girly +3, count in place of Heel Black, All +2, once however often they are shown.
+                Click(0);
+                Click(0);
+                Assert.Equal(new[] { start[0] - 2, start[1] + 1, start[2] - 2 }, Totals());
 
                 // A price equal to the money left is affordable.
                 g.Run("call ShopSelector ShopSelector.Shop_All", "call GameManager ShopManager.SelectKind_Upper_Shop");
