@@ -480,9 +480,9 @@ public class MensProfileData : MonoBehaviour , IProfile
                 return false;
             }
 
-            // True once the saved completion time is now or past. The stored string is read in the
-            // invariant culture it is written in.
-            return (DateTime.Parse(this.EarnCompleteDateTime, System.Globalization.CultureInfo.InvariantCulture) - DateTime.Now).TotalMinutes <= 0;
+            // True once the saved completion time is now or past. The stored string is written in the
+            // round-trip format, which DateTime.Parse reads under any culture.
+            return (DateTime.Parse(this.EarnCompleteDateTime) - DateTime.Now).TotalMinutes <= 0;
         }
     }
 
@@ -573,7 +573,7 @@ public class MensProfileData : MonoBehaviour , IProfile
 
             // Decay begins once the saved time is reached; for example a time saved 30 minutes
             // ahead gives a positive difference of 30 and returns false until then.
-            return (DateTime.Parse(this.LoveRateDecreaseDateTime, System.Globalization.CultureInfo.InvariantCulture) - DateTime.Now).TotalMinutes <= 0;
+            return (DateTime.Parse(this.LoveRateDecreaseDateTime) - DateTime.Now).TotalMinutes <= 0;
         }
     }
 

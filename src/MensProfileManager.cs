@@ -118,8 +118,8 @@ public class MensProfileManager : MonoBehaviour
     /// </summary>
     public void SetLoveRateDecreaseDateTime(MensId id)
     {
-        // Written in the invariant culture, so a change of the device's locale reads it back the same.
-        this.GetMensProfileDatas(id).LoveRateDecreaseDateTime = System.DateTime.Now.AddMinutes(this.GetMensProfileDatas(id).LoveRateDecreaseInterval).ToString(System.Globalization.CultureInfo.InvariantCulture);
+        // Written in the round-trip format, which DateTime.Parse reads back under any culture.
+        this.GetMensProfileDatas(id).LoveRateDecreaseDateTime = System.DateTime.Now.AddMinutes(this.GetMensProfileDatas(id).LoveRateDecreaseInterval).ToString("o");
     }
 
 

@@ -303,9 +303,9 @@ public class SmartPhoneBank : MonoBehaviour
             return true;
         }
 
-        // The saved date is written and read in the invariant culture, so a change of the device's
-        // locale between sessions reads it the same.
-        if (DateTime.Parse(PlayerPrefs.GetString(KEY_LAST_LOGIN_DATE), System.Globalization.CultureInfo.InvariantCulture) < DateTime.Today)
+        // The saved date is written in the round-trip (ISO 8601) format, which parses back under
+        // any culture, so a change of the device's locale between sessions reads it the same.
+        if (DateTime.Parse(PlayerPrefs.GetString(KEY_LAST_LOGIN_DATE)) < DateTime.Today)
         {
             return true;
         }
@@ -341,7 +341,7 @@ public class SmartPhoneBank : MonoBehaviour
     {
         PlayerPrefs.SetInt(KEY_LOGIN_BONUS_FINISHED, ON);
         // Saving today's date is what keeps CheckDayPast false until the next calendar day.
-        PlayerPrefs.SetString(KEY_LAST_LOGIN_DATE, DateTime.Today.ToString(System.Globalization.CultureInfo.InvariantCulture));
+        PlayerPrefs.SetString(KEY_LAST_LOGIN_DATE, DateTime.Today.ToString("o"));
     }
 
     private void SetIncomeListAllOfDo(string accountName, int money)

@@ -162,8 +162,9 @@ public class SmartPhoneMensInformationData : MonoBehaviour
             return StatusManager.LangJpn() ? "入金済み" : "Transfer complete.";
         }
 
-        // The stored completion time is parsed in the invariant culture it was written in.
-        TimeSpan remainTime = DateTime.Parse(m_mensProfileMgr.GetMensProfileDatas(m_mensId).EarnCompleteDateTime, System.Globalization.CultureInfo.InvariantCulture) - DateTime.Now;
+        // The stored completion time is written in the round-trip format, which parses under any
+        // culture.
+        TimeSpan remainTime = DateTime.Parse(m_mensProfileMgr.GetMensProfileDatas(m_mensId).EarnCompleteDateTime) - DateTime.Now;
 
         if (remainTime.TotalMinutes <= 0)
         {

@@ -343,7 +343,7 @@ public class SmartPhoneTalkingManager : MonoBehaviour
 	private void SetEarningDate()
 	{
 		//獲得できる時刻を設定して、獲得できる状態に
-		mensProfileMgr.GetMensProfileDatas(_nowTalkingMensId).EarnCompleteDateTime = System.DateTime.Now.AddMinutes( mensProfileMgr.GetMensProfileDatas(_nowTalkingMensId).EarnInterval ).ToString(System.Globalization.CultureInfo.InvariantCulture);
+		mensProfileMgr.GetMensProfileDatas(_nowTalkingMensId).EarnCompleteDateTime = System.DateTime.Now.AddMinutes( mensProfileMgr.GetMensProfileDatas(_nowTalkingMensId).EarnInterval ).ToString("o");
 
 		//獲得できる時間になったが獲得していないフラグを降ろす
 		mensProfileMgr.GetMensProfileDatas(_nowTalkingMensId).EarnGet = false;
