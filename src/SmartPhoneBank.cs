@@ -264,9 +264,9 @@ public class SmartPhoneBank : MonoBehaviour
 
         foreach (Transform t in listIncome.transform)
         {
-            // Parses the displayed "#,##0" text with commas removed, so each row must hold a plain
-            // integer with comma grouping only.
-            calcTotal += int.Parse(t.Find("TextIncome").GetComponent<Text>().text.Replace(",", string.Empty));
+            // Parses the displayed "#,##0" text with the device's group separator, the one it was
+            // written with.
+            calcTotal += int.Parse(t.Find("TextIncome").GetComponent<Text>().text, System.Globalization.NumberStyles.AllowThousands);
         }
 
         return calcTotal;
@@ -280,7 +280,7 @@ public class SmartPhoneBank : MonoBehaviour
         {
             if (StatusManager.IsMensTransfer(t.Find("TextAccountName").GetComponent<Text>().text))
             {
-                calcTotal += int.Parse(t.Find("TextIncome").GetComponent<Text>().text.Replace(",", string.Empty));
+                calcTotal += int.Parse(t.Find("TextIncome").GetComponent<Text>().text, System.Globalization.NumberStyles.AllowThousands);
             }
         }
 

@@ -197,10 +197,16 @@ namespace Game.Tests
         [Fact]
         public void GET_adds_only_mens_transfers_to_the_total_earned()
         {
-            using (var g = new TestGame("SelectTarget"))
+            using (var g = new TestGame())
             {
-                StatusManager.SetIncome(StatusManager.GetMensTransferAccountName("Bob"), "7,000");
-                g.Run(Phone + "OpenBankWindow", Bank + "OK");
+                // On a device set to German, which groups thousands with a dot.
+                InGerman(() =>
+                {
+                    g.Host.Start("SelectTarget");
+                    StatusManager.SetIncome(StatusManager.GetMensTransferAccountName("Bob"), "7,000");
+                    g.Run(Phone + "OpenBankWindow", Bank + "OK");
+                });
+                Assert.DoesNotContain("[Exception]", g.Out.ToString());
                 Assert.Equal((17000, 7000), (StatusManager.GetMoney(), StatusManager.GetTotalEarnMoney()));
             }
         }
