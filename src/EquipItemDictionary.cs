@@ -1221,9 +1221,7 @@ public class EquipItemDictionary : MonoBehaviour
         item.ItemNameJapanese = "ナースキャップ";
         item.ItemNameEnglish = "NurseCap";
         item.ItemPrice = 10000;
-        // Literal ID. It must not collide with any enum-derived ID, since the PlayerPrefs keys
-        // depend on it.
-        item.ItemID = 1005;
+        item.ItemID = (int)EquipItemManager.ItemID_Hat.NurseCap;
         Dictionary<string, Material> dicItem_NameAndMaterial = new Dictionary<string, Material>();
         dicItem_NameAndMaterial.Add("NurseCap", null);
         item.DicItem_NameAndMaterial = dicItem_NameAndMaterial;
@@ -1413,8 +1411,7 @@ false, false, EquipItemManager.FashionType.Sexy, 30)
         item.ItemNameJapanese = "スーツジャケット A";
         item.ItemNameEnglish = "Suits Jacket A";
         item.ItemPrice = 50000;
-        // Literal IDs also key the stored state and must stay unique.
-        item.ItemID = 4902;
+        item.ItemID = (int)EquipItemManager.ItemID_Upper.Suits_TypeA;
         Dictionary<string, Material> dicItem_NameAndMaterial = new Dictionary<string, Material>();
         dicItem_NameAndMaterial.Add("BodyUpperIn", null);
         dicItem_NameAndMaterial.Add("SuitsJacket", suitsJacketBlack);
@@ -1436,7 +1433,7 @@ false, false, EquipItemManager.FashionType.Sexy, 30)
         item.ItemNameJapanese = "スーツジャケット B";
         item.ItemNameEnglish = "Suits Jacket B";
         item.ItemPrice = 70000;
-        item.ItemID = 4903;
+        item.ItemID = (int)EquipItemManager.ItemID_Upper.Suits_TypeB;
         Dictionary<string, Material> dicItem_NameAndMaterial = new Dictionary<string, Material>();
         dicItem_NameAndMaterial.Add("BodyUpperIn", null);
         dicItem_NameAndMaterial.Add("SuitsJacket", suitsJacketBlack);
@@ -1454,7 +1451,7 @@ false, false, EquipItemManager.FashionType.Sexy, 30)
         item.ItemNameJapanese = "ジャケット スパンコールブラック";
         item.ItemNameEnglish = "Jacket SpangleBlack";
         item.ItemPrice = 120000;
-        item.ItemID = 4039;
+        item.ItemID = (int)EquipItemManager.ItemID_Upper.Jacket_SpangleBlack;
         Dictionary<string, Material> dicItem_NameAndMaterial = new Dictionary<string, Material>();
         dicItem_NameAndMaterial.Add("BodyUpperIn", null);
         dicItem_NameAndMaterial.Add("SuitsJacket", jacketSpangleBlack);
@@ -2362,9 +2359,8 @@ false, false, EquipItemManager.FashionType.All, 5)
         item.ItemNameJapanese = "アイシャドウ なし";
         item.ItemNameEnglish = "No EyeShadow";
         item.ItemPrice = 3000;
-        // Eye shadow IDs sit in the 20000 range and lip IDs in the 20100 range. Together with the
-        // literal IDs elsewhere they key stored state and must not repeat.
-        item.ItemID = 20000;
+        // Eye shadow IDs sit in the 20000 range and lip IDs in the 20100 range.
+        item.ItemID = (int)EquipItemManager.ItemID_FaceEyeShadow.EyeShadow_None;
 
         Dictionary<string, Material> dicItem_NameAndMaterial = new Dictionary<string, Material>();
         // Material for slot 1 of the face mesh (set by ItemFaceEyeShadow).
@@ -2381,7 +2377,7 @@ false, false, EquipItemManager.FashionType.All, 5)
         item.ItemNameJapanese = "アイシャドウ ブラック";
         item.ItemNameEnglish = "EyeShadow Black";
         item.ItemPrice = 3000;
-        item.ItemID = 20001;
+        item.ItemID = (int)EquipItemManager.ItemID_FaceEyeShadow.EyeShadow_Black;
 
         Dictionary<string, Material> dicItem_NameAndMaterial = new Dictionary<string, Material>();
         dicItem_NameAndMaterial.Add("FaceMorph_Main", faceEyeShadowBlack);
@@ -2399,7 +2395,7 @@ false, false, EquipItemManager.FashionType.All, 5)
         item.ItemNameJapanese = "アイシャドウ パープル";
         item.ItemNameEnglish = "EyeShadow Purple";
         item.ItemPrice = 3000;
-        item.ItemID = 20003;
+        item.ItemID = (int)EquipItemManager.ItemID_FaceEyeShadow.EyeShadow_Purple;
 
         Dictionary<string, Material> dicItem_NameAndMaterial = new Dictionary<string, Material>();
         dicItem_NameAndMaterial.Add("FaceMorph_Main", faceEyeShadowPurple);
@@ -2417,7 +2413,7 @@ false, false, EquipItemManager.FashionType.All, 5)
         item.ItemNameJapanese = "アイシャドウ ブルー";
         item.ItemNameEnglish = "EyeShadow SkyBlue";
         item.ItemPrice = 3000;
-        item.ItemID = 20002;
+        item.ItemID = (int)EquipItemManager.ItemID_FaceEyeShadow.EyeShadow_SkyBlue;
 
         Dictionary<string, Material> dicItem_NameAndMaterial = new Dictionary<string, Material>();
         dicItem_NameAndMaterial.Add("FaceMorph_Main", faceEyeShadowSkyBlue);
@@ -2436,7 +2432,7 @@ false, false, EquipItemManager.FashionType.All, 5)
         item.ItemNameJapanese = "リップ ライトピンク";
         item.ItemNameEnglish = "EyeShadow LightPink";
         item.ItemPrice = 5000;
-        item.ItemID = 20100;
+        item.ItemID = (int)EquipItemManager.ItemID_FaceLip.Lip_LightPink;
 
         Dictionary<string, Material> dicItem_NameAndMaterial = new Dictionary<string, Material>();
         // Material for slot 2 of the face mesh (set by ItemFaceLip).
@@ -2453,7 +2449,7 @@ false, false, EquipItemManager.FashionType.All, 5)
         item.ItemNameJapanese = "リップ レッド";
         item.ItemNameEnglish = "EyeShadow Red";
         item.ItemPrice = 5000;
-        item.ItemID = 20101;
+        item.ItemID = (int)EquipItemManager.ItemID_FaceLip.Lip_Red;
 
         Dictionary<string, Material> dicItem_NameAndMaterial = new Dictionary<string, Material>();
         dicItem_NameAndMaterial.Add("FaceMorph_Main", faceLipRed);
@@ -2471,7 +2467,7 @@ false, false, EquipItemManager.FashionType.All, 5)
         item.ItemNameJapanese = "リップ ピンク";
         item.ItemNameEnglish = "EyeShadow Pink";
         item.ItemPrice = 5000;
-        item.ItemID = 20102;
+        item.ItemID = (int)EquipItemManager.ItemID_FaceLip.Lip_Pink;
 
         Dictionary<string, Material> dicItem_NameAndMaterial = new Dictionary<string, Material>();
         dicItem_NameAndMaterial.Add("FaceMorph_Main", faceLipPink);
@@ -2489,7 +2485,7 @@ false, false, EquipItemManager.FashionType.All, 5)
         item.ItemNameJapanese = "リップ レッド厚め";
         item.ItemNameEnglish = "EyeShadow Red Big";
         item.ItemPrice = 5000;
-        item.ItemID = 20103;
+        item.ItemID = (int)EquipItemManager.ItemID_FaceLip.Lip_RedBig;
 
         Dictionary<string, Material> dicItem_NameAndMaterial = new Dictionary<string, Material>();
         dicItem_NameAndMaterial.Add("FaceMorph_Main", faceLipRedBig);
@@ -2511,7 +2507,7 @@ false, false, EquipItemManager.FashionType.All, 5)
         item.ItemNameJapanese = "ハンドバッグA(オレンジ)";
         item.ItemNameEnglish = "HandBag TypeA Orage";
         item.ItemPrice = 250000;
-        item.ItemID = 12000;
+        item.ItemID = (int)EquipItemManager.ItemID_HandBag.Bag_TypeA_Orange;
 
         Dictionary<string, Material> dicItem_NameAndMaterial = new Dictionary<string, Material>();
         // Type A bags show the "HandBagTypeA" object. Each colour differs only in its material.
@@ -2531,7 +2527,7 @@ false, false, EquipItemManager.FashionType.All, 5)
         item.ItemNameJapanese = "ハンドバッグA(ホワイト＆ブラック)";
         item.ItemNameEnglish = "HandBag TypeA White&Black";
         item.ItemPrice = 200000;
-        item.ItemID = 12001;
+        item.ItemID = (int)EquipItemManager.ItemID_HandBag.Bag_TypeA_WhiteBlack;
 
         Dictionary<string, Material> dicItem_NameAndMaterial = new Dictionary<string, Material>();
         dicItem_NameAndMaterial.Add("HandBagTypeA", HandBag_TypeA_WhiteBlack);
@@ -2550,7 +2546,7 @@ false, false, EquipItemManager.FashionType.All, 5)
         item.ItemNameJapanese = "ハンドバッグA(グリーン＆ピンク)";
         item.ItemNameEnglish = "HandBag TypeA Green&Pink";
         item.ItemPrice = 200000;
-        item.ItemID = 12004;
+        item.ItemID = (int)EquipItemManager.ItemID_HandBag.Bag_TypeA_GreenPink;
 
         Dictionary<string, Material> dicItem_NameAndMaterial = new Dictionary<string, Material>();
         dicItem_NameAndMaterial.Add("HandBagTypeA", HandBag_TypeA_GreenPink);
@@ -2569,7 +2565,7 @@ false, false, EquipItemManager.FashionType.All, 5)
         item.ItemNameJapanese = "ハンドバッグA(ピンク＆ブラック)";
         item.ItemNameEnglish = "HandBag TypeA Pink&Black";
         item.ItemPrice = 200000;
-        item.ItemID = 12005;
+        item.ItemID = (int)EquipItemManager.ItemID_HandBag.Bag_TypeA_PinkBlack;
 
         Dictionary<string, Material> dicItem_NameAndMaterial = new Dictionary<string, Material>();
         dicItem_NameAndMaterial.Add("HandBagTypeA", HandBag_TypeA_PinkBlack);
@@ -2589,7 +2585,7 @@ false, false, EquipItemManager.FashionType.All, 5)
         item.ItemNameJapanese = "ハンドバッグB(ピンク)";
         item.ItemNameEnglish = "HandBag TypeB Pink";
         item.ItemPrice = 300000;
-        item.ItemID = 12002;
+        item.ItemID = (int)EquipItemManager.ItemID_HandBag.Bag_TypeB_Pink;
 
         Dictionary<string, Material> dicItem_NameAndMaterial = new Dictionary<string, Material>();
         // Type B bags show the body and the cover as two objects, each with its own material.
@@ -2610,7 +2606,7 @@ false, false, EquipItemManager.FashionType.All, 5)
         item.ItemNameJapanese = "ハンドバッグB(グリーン)";
         item.ItemNameEnglish = "HandBag TypeB Green";
         item.ItemPrice = 300000;
-        item.ItemID = 12003;
+        item.ItemID = (int)EquipItemManager.ItemID_HandBag.Bag_TypeB_Green;
 
         Dictionary<string, Material> dicItem_NameAndMaterial = new Dictionary<string, Material>();
         dicItem_NameAndMaterial.Add("HandBagTypeB", HandBag_TypeB_Blue);

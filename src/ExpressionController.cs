@@ -206,22 +206,22 @@ public class ExpressionController : MonoBehaviour {
     {
         // Also turns talking on, so Update starts LoopTalking on the next frame.
         this.talking = true;
-        _anim.SetInteger("ChangeState", 0);
+        _anim.SetInteger("ChangeState", (int)expressionState.Normal);
         _anim.SetTrigger("TriggerChange");
     }
     public void Smile()
     {
-        _anim.SetInteger("ChangeState", 3);
+        _anim.SetInteger("ChangeState", (int)expressionState.Smile);
         _anim.SetTrigger("TriggerChange");
     }
     public void Surprise()
     {
-        _anim.SetInteger("ChangeState", 1);
+        _anim.SetInteger("ChangeState", (int)expressionState.Surprise);
         _anim.SetTrigger("TriggerChange");
     }
     public void PositiveSurprise()
     {
-        _anim.SetInteger("ChangeState", 4);
+        _anim.SetInteger("ChangeState", (int)expressionState.PositiveSurprise);
         MouthSmile();
         _anim.SetTrigger("TriggerChange");
 
@@ -230,17 +230,17 @@ public class ExpressionController : MonoBehaviour {
     {
         // Turns talking off, so Update stops the mouth loop on the next frame.
         this.talking = false;
-        _anim.SetInteger("ChangeState", 5);
+        _anim.SetInteger("ChangeState", (int)expressionState.Tehepero);
         _anim.SetTrigger("TriggerChange");
     }
     public void Sad()
     {
-        _anim.SetInteger("ChangeState", 6);
+        _anim.SetInteger("ChangeState", (int)expressionState.Sad);
         _anim.SetTrigger("TriggerChange");
     }
     public void Chu()
     {
-        _anim.SetInteger("ChangeState", 7); //こいつはTriggerではないので、単純に再生状態を変え一度のみ再生される
+        _anim.SetInteger("ChangeState", (int)expressionState.Chu); //こいつはTriggerではないので、単純に再生状態を変え一度のみ再生される
     }
 
     // 以下、口パク
@@ -263,7 +263,7 @@ public class ExpressionController : MonoBehaviour {
 
     public void Face_TypeA()
     {
-        _anim.SetInteger("ChangeState", 0);  //とりあえず表情を最初に戻す
+        _anim.SetInteger("ChangeState", (int)expressionState.Normal);  //とりあえず表情を最初に戻す
         _anim.SetTrigger("TriggerChange");
 
         // After each of these three calls exactly one FaceType flag is true. Type A resets the

@@ -19,8 +19,8 @@ public class Launch : MonoBehaviour {
 		// 100000 bonus from being paid more than once.
 		if (StatusManager.GetIsDoneTokuten1() == false) {
 			StatusManager.SetIncome (
-				StatusManager.LangJpn() ? "事前予約特典" : "Special favor",
-				100000);
+				StatusManager.LangJpn() ? StatusManager.TOKUTEN1_ACCOUNT_NAME_JPN : StatusManager.TOKUTEN1_ACCOUNT_NAME_ENG,
+				StatusManager.TOKUTEN1_MONEY);
 			StatusManager.SetIsDoneTokuten1 ();
 		}
 

@@ -156,53 +156,53 @@ public class MotionController : MonoBehaviour {
     {
         // The named methods cover values 0 to 9. PhotoPose1 to PhotoPose3 are reached only through
         // playStates or the random loop.
-        _anim.SetInteger("ChangeState", 0);
+        _anim.SetInteger("ChangeState", (int)motionState.Idle);
         _anim.SetTrigger("TriggerChange");
     }
 
     public void Haita1()
     {
-        _anim.SetInteger("ChangeState", 1);
+        _anim.SetInteger("ChangeState", (int)motionState.Haita1);
         _anim.SetTrigger("TriggerChange");
     }
     public void Haita2()
     {
-        _anim.SetInteger("ChangeState", 2);
+        _anim.SetInteger("ChangeState", (int)motionState.Haita2);
         _anim.SetTrigger("TriggerChange");
     }
     public void Onedari()
     {
-        _anim.SetInteger("ChangeState", 3);
+        _anim.SetInteger("ChangeState", (int)motionState.Onedari);
         _anim.SetTrigger("TriggerChange");
     }
     public void Surprise()
     {
-        _anim.SetInteger("ChangeState", 4);
+        _anim.SetInteger("ChangeState", (int)motionState.Surprise);
         _anim.SetTrigger("TriggerChange");
     }
     public void Unaduki()
     {
-        _anim.SetInteger("ChangeState", 5);
+        _anim.SetInteger("ChangeState", (int)motionState.Unaduki);
         _anim.SetTrigger("TriggerChange");
     }
     public void Kawaii()
     {
-        _anim.SetInteger("ChangeState", 6);
+        _anim.SetInteger("ChangeState", (int)motionState.Kawaii);
         _anim.SetTrigger("TriggerChange");
     }
     public void Onegai()
     {
-        _anim.SetInteger("ChangeState", 7);
+        _anim.SetInteger("ChangeState", (int)motionState.Onegai);
         _anim.SetTrigger("TriggerChange");
     }
     public void ChinHand()
     {
-        _anim.SetInteger("ChangeState", 8);
+        _anim.SetInteger("ChangeState", (int)motionState.ChinHand);
         _anim.SetTrigger("TriggerChange");
     }
     public void Win()
     {
-        _anim.SetInteger("ChangeState", 9);
+        _anim.SetInteger("ChangeState", (int)motionState.Win);
         _anim.SetTrigger("TriggerChange");
     }
 

@@ -497,7 +497,7 @@ public class NotesMover : MonoBehaviour
         // Uses real time so these short pauses are not stretched by a changed time scale.
         yield return new WaitForSecondsRealtime(0.1f);
         ShowCircleNotesBase();
-        yield return new WaitForSecondsRealtime(VALUE_NORMAL);
+        yield return new WaitForSecondsRealtime(0.05f);
 
         _interval = 1 / speed;
         _nowNotesMoving = true;

@@ -203,7 +203,7 @@ public class ProfileSetter : MonoBehaviour
         // "#,##0" groups thousands, e.g. 2500000 prints as "2,500,000", and prints 0 rather than
         // an empty string.
         this.textDifficulty.text = pd.MonthlyIncome.ToString("#,##0");
-        this.labelDifficultyUnit.text = "money";
+        this.labelDifficultyUnit.text = StatusManager.MONEY_UNIT;
         this.textNeedLevel.text = pd.NeedLevel.ToString();
     }
 

@@ -99,8 +99,8 @@ public class SmartPhoneBank : MonoBehaviour
 
     private void Init()
     {
-        labelHasMoneyUnit.text = "money";
-        labelTotalIncomeUnit.text = "money";
+        labelHasMoneyUnit.text = StatusManager.MONEY_UNIT;
+        labelTotalIncomeUnit.text = StatusManager.MONEY_UNIT;
         textTotalIncome.text = "0";
 
         panelPurchase.SetActive(false);
@@ -367,6 +367,6 @@ public class SmartPhoneBank : MonoBehaviour
 
         newChild.transform.Find("TextAccountName").GetComponent<Text>().text = accountName;
         newChild.transform.Find("TextIncome").GetComponent<Text>().text = money;
-        newChild.transform.Find("LabelIncomeUnit").GetComponent<Text>().text = "money";
+        newChild.transform.Find("LabelIncomeUnit").GetComponent<Text>().text = StatusManager.MONEY_UNIT;
     }
 }

@@ -76,7 +76,7 @@ public class SmartPhoneMensInformationData : MonoBehaviour
         labelMensJobName.text = "[" + (StatusManager.LangJpn() ? "職業" : "Job") + "]";
         labelMensIncome.text = "[" + (StatusManager.LangJpn() ? "MAX入金期待額" : "Best transfer") + "]";
         labelMensRemainTime.text = "[" + (StatusManager.LangJpn() ? "入金されるまで" : "transfer RemainTime") + "]";
-        labelMensIncomeUnit.text = "money";
+        labelMensIncomeUnit.text = StatusManager.MONEY_UNIT;
     }
 
     private void CreateAddress()
