@@ -80,7 +80,7 @@ public class EquipItemButtonManager : MonoBehaviour {
                 continue;
             }
 
-            GameObject equipItemButton = (GameObject)Instantiate(listButtonPrefab);       // ボタン作成
+            GameObject equipItemButton = Instantiate(listButtonPrefab);       // ボタン作成
             equipItemButton.transform.SetParent(list.transform, false);         // Parnet 設定
 
             // With no icon the item name is shown. With an icon the text is cleared and the sprite

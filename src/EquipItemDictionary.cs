@@ -3249,14 +3249,14 @@ false, false, EquipItemManager.FashionType.All, 5)
                     // The Unity Object bool conversion is false for null or destroyed materials.
                     // An entry mapped to null only toggles visibility and keeps the mesh's current
                     // material.
-                    if ((bool)entry.Value)
+                    if (entry.Value)
                     {
                         targetObj.transform.GetComponent<Renderer>().material = entry.Value;
                     }
                 }
                 else
                 {
-                    if ((bool)entry.Value)
+                    if (entry.Value)
                     {
                         // Renderer.materials returns a copy of the array. Editing an element alone
                         // would not reach the renderer, so the array is assigned back after the

@@ -88,7 +88,7 @@ public class Joystick2nd : MonoBehaviour
 			// Follows the most recently added touch.
 			var touch = Input.GetTouch(Input.touchCount - 1);
 			// A null camera is what Unity expects for a Screen Space Overlay canvas.
-			RectTransformUtility.ScreenPointToLocalPointInRectangle(GetComponent<RectTransform>(),new Vector2(touch.position.x, touch.position.y), null, out pointInWorld);
+			RectTransformUtility.ScreenPointToLocalPointInRectangle(GetComponent<RectTransform>(),touch.position, null, out pointInWorld);
 		}
 		return pointInWorld;
 	}

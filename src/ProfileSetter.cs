@@ -187,7 +187,7 @@ public class ProfileSetter : MonoBehaviour
         this.textMaxLoveRate.text = pd.MaxLoveRate.ToString();
         // In Japanese the threshold reads "N 以上", in English "above N"; the threshold is met at
         // exactly N, since the checks use <=.
-        this.textFavoriteType.text = pd.FavoriteFashonTypeName.ToString();
+        this.textFavoriteType.text = pd.FavoriteFashonTypeName;
         this.textFavoriteTypeValue.text = pd.NeedFavoriteValueForInvite.ToString();
 
         if (StatusManager.LangJpn())

@@ -77,9 +77,9 @@ public class SmartPhoneAddress : MonoBehaviour
         textMensLoveRateMax.text = mensProfileMgr.GetMensProfileDatas(mensId).MaxLoveRate.ToString();
         // A price at or under MaxPrice gives 1 - price/MaxPrice, e.g. 300 of 1000 gives 0.7. A
         // price above MaxPrice gives 0.01.
-        _successRate = (m_spMgr.WanttedItem.ItemPrice <= mensProfileMgr.GetMensProfileDatas(mensId).MaxPrice) ? ((float)1 - (float)m_spMgr.WanttedItem.ItemPrice / (float)mensProfileMgr.GetMensProfileDatas(mensId).MaxPrice) : (float)0.01 ;
+        _successRate = (m_spMgr.WanttedItem.ItemPrice <= mensProfileMgr.GetMensProfileDatas(mensId).MaxPrice) ? (1 - (float)m_spMgr.WanttedItem.ItemPrice / mensProfileMgr.GetMensProfileDatas(mensId).MaxPrice) : 0.01f ;
         // A price equal to MaxPrice would give 0, so it is raised to 0.1.
-        _successRate = (_successRate == 0) ? (float)0.1 : _successRate;
+        _successRate = (_successRate == 0) ? 0.1f : _successRate;
         
         // The rate is 0 until LoveRate reaches MaxLoveRate, and this overrides the price result.
         if (mensProfileMgr.GetMensProfileDatas(mensId).LoveRate < mensProfileMgr.GetMensProfileDatas(mensId).MaxLoveRate)

@@ -362,7 +362,7 @@ public class SmartPhoneBank : MonoBehaviour
 
     private void SetAccountGroupToList(string accountName, string money)
     {
-        GameObject newChild = Instantiate(incomeGroupPrefab) as GameObject;
+        GameObject newChild = Instantiate(incomeGroupPrefab);
         newChild.transform.SetParent(listIncome.transform, false);
 
         newChild.transform.Find("TextAccountName").GetComponent<Text>().text = accountName;

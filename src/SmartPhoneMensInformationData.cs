@@ -94,7 +94,7 @@ public class SmartPhoneMensInformationData : MonoBehaviour
         textMensLoveRate.text = m_mensProfileMgr.GetMensProfileDatas(m_mensId).LoveRate.ToString();
         textMensLoveRateMax.text = m_mensProfileMgr.GetMensProfileDatas(m_mensId).MaxLoveRate.ToString();
         this.SetLoveRateColor();
-        textMensJobName.text = m_mensProfileMgr.GetMensProfileDatas(m_mensId).Job.ToString();
+        textMensJobName.text = m_mensProfileMgr.GetMensProfileDatas(m_mensId).Job;
 
         // The expected payment is shown only once affection is at its maximum; until then it stays
         // hidden.

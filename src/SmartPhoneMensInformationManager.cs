@@ -59,7 +59,7 @@ public class SmartPhoneMensInformationManager : MonoBehaviour
 
     private void SetAddressToList(MensId mensId)
     {
-        GameObject newChild = Instantiate(addressPrefab) as GameObject;
+        GameObject newChild = Instantiate(addressPrefab);
         newChild.transform.SetParent(listAddress.transform, false);
 
         var mensData = newChild.GetComponent<SmartPhoneMensInformationData>();
