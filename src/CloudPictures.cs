@@ -111,8 +111,7 @@ public class CloudPictures : MonoBehaviour {
 			var obj = Instantiate(picturePrefab);
 			obj.transform.SetParent(list.transform, false);
 
-			Transform child = obj.transform;
-			child.GetComponent<Image>().sprite = sprites[i];
+			obj.transform.GetComponent<Image>().sprite = sprites[i];
 		}
 	}
 
@@ -121,8 +120,7 @@ public class CloudPictures : MonoBehaviour {
 		var obj = Instantiate(picturePrefab);
 		obj.transform.SetParent(list.transform, false);
 
-		Transform child = obj.transform;
-		child.GetComponent<Image>().sprite = sprite;
+		obj.transform.GetComponent<Image>().sprite = sprite;
 
 		// The sprite is cached under the index it was asked for.
 		m_cache.SetCloudPictures (index, sprite);

@@ -2831,10 +2831,10 @@ false, false, EquipItemManager.FashionType.All, 5)
                         return new Vector4(0.207f, 0.135f, 0.069f, 1);
                     }
                     string itemColorString = PlayerPrefs.GetString("customColor_" + this.itemID);
-                    string[] tmp = itemColorString.Split(',');
+                    string[] rgba = itemColorString.Split(',');
                     // The stored format is "r,g,b,a", as written by the setter. A string with
                     // fewer than four parts or an unparsable number falls into the catch.
-                    return new Vector4(float.Parse(tmp[0]), float.Parse(tmp[1]), float.Parse(tmp[2]), float.Parse(tmp[3]));
+                    return new Vector4(float.Parse(rgba[0]), float.Parse(rgba[1]), float.Parse(rgba[2]), float.Parse(rgba[3]));
                 }
                 catch
                 {
@@ -2862,8 +2862,7 @@ false, false, EquipItemManager.FashionType.All, 5)
             {
                 try
                 {
-                    string tmp = PlayerPrefs.GetString("customPosition_" + this.itemID);
-                    string[] pos = tmp.Split(',');
+                    string[] pos = PlayerPrefs.GetString("customPosition_" + this.itemID).Split(',');
                     // Three comma-separated floats. A missing key gives an empty string, which
                     // fails to parse and returns the zero vector, read as "not moved".
                     return new Vector3(float.Parse(pos[0]), float.Parse(pos[1]), float.Parse(pos[2]));
@@ -2889,11 +2888,10 @@ false, false, EquipItemManager.FashionType.All, 5)
             {
                 try
                 {
-                    string tmp = PlayerPrefs.GetString("customRotation_" + this.itemID);
-                    string[] pos = tmp.Split(',');
+                    string[] rot = PlayerPrefs.GetString("customRotation_" + this.itemID).Split(',');
                     // Four floats x,y,z,w. On failure the result is the all-zero quaternion, not
                     // Quaternion.identity.
-                    return new Quaternion(float.Parse(pos[0]), float.Parse(pos[1]), float.Parse(pos[2]), float.Parse(pos[3]));
+                    return new Quaternion(float.Parse(rot[0]), float.Parse(rot[1]), float.Parse(rot[2]), float.Parse(rot[3]));
                 }
                 catch
                 {
@@ -3072,8 +3070,7 @@ false, false, EquipItemManager.FashionType.All, 5)
             {
                 try
                 {
-                    string tmp = PlayerPrefs.GetString("defaultPosition_" + this.itemID);
-                    string[] pos = tmp.Split(',');
+                    string[] pos = PlayerPrefs.GetString("defaultPosition_" + this.itemID).Split(',');
                     // Default pose uses the same three-float format under "defaultPosition_" +
                     // ItemID.
                     return new Vector3(float.Parse(pos[0]), float.Parse(pos[1]), float.Parse(pos[2]));
@@ -3095,10 +3092,9 @@ false, false, EquipItemManager.FashionType.All, 5)
             {
                 try
                 {
-                    string tmp = PlayerPrefs.GetString("defaultRotation_" + this.itemID);
-                    string[] pos = tmp.Split(',');
+                    string[] rot = PlayerPrefs.GetString("defaultRotation_" + this.itemID).Split(',');
                     // Same four-float format as the custom rotation, under its own key prefix.
-                    return new Quaternion(float.Parse(pos[0]), float.Parse(pos[1]), float.Parse(pos[2]), float.Parse(pos[3]));
+                    return new Quaternion(float.Parse(rot[0]), float.Parse(rot[1]), float.Parse(rot[2]), float.Parse(rot[3]));
                 }
                 catch
                 {

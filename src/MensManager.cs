@@ -35,13 +35,10 @@ public class MensManager : MonoBehaviour
     public void ShowMens(MensId id)
     {
 
-        GameObject 
-            _obj;
-
         // Profiles are indexed by the enum's integer value, so GetAllProfileDatas must be ordered
         // to match MensId with no gaps. The spawn point's local position is passed as a world
         // position, which only matches when its parent sits at the origin.
-        _obj = (GameObject)Instantiate( 
+        Instantiate( 
                                 this.m_profileMgr.GetAllProfileDatas()[(int)id].CharObject, 
                                 this.mensSpawnPoint.transform.localPosition, 
                                 Quaternion.identity

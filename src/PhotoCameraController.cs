@@ -163,20 +163,12 @@ public class PhotoCameraController : MonoBehaviour {
 
 	bool CheckRot_PlusY()
 	{
-		bool ret = false;
-
-		ret = ( _camera.transform.rotation.y <= 0.05f );
-
-		return ret;
+		return ( _camera.transform.rotation.y <= 0.05f );
 	}
 
 	bool CheckRot_MinusY()
 	{
-		bool ret = false;
-
-		ret = ( 0.09f <= _camera.transform.rotation.y );
-
-		return ret;
+		return ( 0.09f <= _camera.transform.rotation.y );
 	}
 
 	void CorrectCameraRotX()
@@ -254,8 +246,7 @@ public class PhotoCameraController : MonoBehaviour {
 
 		m_img.enabled = true;
 		var tex = _screenCapture.Texture;
-		var sprite = Sprite.Create (tex, new Rect (0f, 0f, tex.width, tex.height), new Vector2 (0.5f, 0.5f));
-		m_img.sprite = sprite;
+		m_img.sprite = Sprite.Create (tex, new Rect (0f, 0f, tex.width, tex.height), new Vector2 (0.5f, 0.5f));
 
 		m_panelConfirm.SetActive (true);
 	}

@@ -95,7 +95,6 @@ public class PickupColor : MonoBehaviour
         // single one.
         _nowHairColorChange = true;
 
-        int f = 0;
         _item = item;
         _listRenderers = new List<Renderer>();
 
@@ -110,7 +109,6 @@ public class PickupColor : MonoBehaviour
             // 親とその子を含めた配列を取得
             targetHairCenter.transform.GetComponentsInChildren<Renderer>(true, lstRenderers);
             _listRenderers.AddRange(lstRenderers);
-            f++;
         }
     }
 
@@ -118,7 +116,6 @@ public class PickupColor : MonoBehaviour
     {
         _nowHairColorChange = false;
 
-        int f = 0;
         _item = item;
         _listRenderers = new List<Renderer>();
 
@@ -131,7 +128,6 @@ public class PickupColor : MonoBehaviour
             // 親とその子を含めた配列を取得
             target.transform.GetComponentsInChildren<Renderer>(true, sRenderers);
             _listRenderers.AddRange(sRenderers);
-            f++;
         }
     }
 

@@ -12,8 +12,7 @@ public static class PlayerPrefsUtils
     public static void SetObject<T>(string key, T obj)
     {
         // JsonUtility writes only public or SerializeField fields, not properties or dictionaries.
-        string value = JsonUtility.ToJson(obj);
-        PlayerPrefs.SetString(key, value);
+        PlayerPrefs.SetString(key, JsonUtility.ToJson(obj));
     }
 
     /// <summary>
@@ -22,8 +21,6 @@ public static class PlayerPrefsUtils
     public static T GetObject<T>(string key)
     {
         // Read back with the same T that was passed to SetObject under this key.
-        string str = PlayerPrefs.GetString(key);
-        T obj = JsonUtility.FromJson<T>(str);
-        return obj;
+        return JsonUtility.FromJson<T>(PlayerPrefs.GetString(key));
     }
 }

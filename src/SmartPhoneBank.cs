@@ -249,10 +249,7 @@ public class SmartPhoneBank : MonoBehaviour
 
     private void SetNotGetIncome()
     {
-        Dictionary<string, int> dicAccountName = new Dictionary<string, int>();
-        dicAccountName = StatusManager.GetIncome();
-
-        foreach (KeyValuePair<string, int> kv in dicAccountName)
+        foreach (KeyValuePair<string, int> kv in StatusManager.GetIncome())
         {
             SetAccountGroupToList(kv.Key, kv.Value.ToString("#,##0"));
         }

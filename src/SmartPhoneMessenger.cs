@@ -451,9 +451,8 @@ public class SmartPhoneMessenger : MonoBehaviour
 	/// </summary>
 	private void ShowSystemMessage()
 	{
-		string mess = StatusManager.LangJpn() ?
+		textSystemMessage.text = StatusManager.LangJpn() ?
 			"タップでメッセージを送信。" : "Touch screen to send message.";
-		textSystemMessage.text = mess;
 	}
 
 	/// <summary>
@@ -461,9 +460,8 @@ public class SmartPhoneMessenger : MonoBehaviour
 	/// </summary>
 	private void ShowSystemMessageClose()
 	{
-		string mess = StatusManager.LangJpn() ?
+		textSystemMessage.text = StatusManager.LangJpn() ?
 			"タップで画面を閉じます。" : "Touch screen to close message.";
-		textSystemMessage.text = mess;
 	}
 
 	/// <summary>

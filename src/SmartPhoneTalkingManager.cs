@@ -355,8 +355,7 @@ public class SmartPhoneTalkingManager : MonoBehaviour
 	/// </summary>
 	private void ClearTalkList()
 	{
-		int cnt = listTalking.transform.childCount;
-		for (int i = cnt-1; i >= 0; i--)
+		for (int i = listTalking.transform.childCount-1; i >= 0; i--)
 		{
 			// Removes the children at once, so a new conversation started in the same frame does
 			// not show the old bubbles next to the new ones.
@@ -376,10 +375,9 @@ public class SmartPhoneTalkingManager : MonoBehaviour
 		obj.transform.SetParent(listTalking.transform, false);
 		
 		//テキストをセット
-		var TextTalkContent_obj = obj.transform.Find("TextTalkContent");
 		// The girl prefab needs a child named "TextTalkContent" with a Text. Otherwise Find
 		// returns null and this line throws.
-		TextTalkContent_obj.GetComponent<Text>().text = message;
+		obj.transform.Find("TextTalkContent").GetComponent<Text>().text = message;
 	}
 
 	/// <summary>

@@ -101,26 +101,23 @@ public static class StatusManager
 	
 	public static void SetIncome(string accountName, string income)
 	{
-		var now = PlayerPrefs.GetString(NOTGET_INCOME);
 		// Entries are stored as ";name,amount". Commas are stripped from the amount because the
 		// comma splits name from amount. Account names must not contain ';' or ','.
-		PlayerPrefs.SetString(NOTGET_INCOME, now+";"+accountName+","+income.Replace(",",string.Empty));
+		PlayerPrefs.SetString(NOTGET_INCOME, PlayerPrefs.GetString(NOTGET_INCOME)+";"+accountName+","+income.Replace(",",string.Empty));
 	}
 
 	public static void SetIncome(string accountName, int income)
 	{
-		var now = PlayerPrefs.GetString(NOTGET_INCOME);
-		PlayerPrefs.SetString(NOTGET_INCOME, now+";"+accountName+","+income);
+		PlayerPrefs.SetString(NOTGET_INCOME, PlayerPrefs.GetString(NOTGET_INCOME)+";"+accountName+","+income);
 	}
 
 	public static Dictionary<string, int> GetIncome()
 	{
 		int key = 1;
 		Dictionary<string, int> dict = new Dictionary<string, int>();
-		var all = PlayerPrefs.GetString(NOTGET_INCOME);
 		// The leading ';' yields an empty first piece, which the comma check skips. int.Parse
 		// throws if an amount is not a number.
-		string[] arr = all.Split(char.Parse(";"));
+		string[] arr = PlayerPrefs.GetString(NOTGET_INCOME).Split(char.Parse(";"));
 		foreach(string val in arr)
 		{
 			if(!val.Contains(","))
