@@ -196,11 +196,11 @@ public class CloudPictures : MonoBehaviour {
 
 	}
 
-	void SetBytes(byte[] b, int index, bool show)
+	void SetBytes(byte[] imageBytes, int index, bool show)
 	{
 		// 画像バイナリからTexture2Dを作成
 		Texture2D texture = new Texture2D(380, 608, TextureFormat.ARGB32, false, false);
-		texture.LoadImage(b);
+		texture.LoadImage(imageBytes);
 
 		Sprite sp = Sprite.Create(
 			texture, new Rect (0, 0, texture.width, texture.height), 

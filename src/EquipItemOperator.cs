@@ -320,8 +320,8 @@ public class EquipItemOperator : MonoBehaviour {
         m_compPool_closet.GetInstance_MyClosetManager().GetSelectedItem().CustomItemPosition = pos;
     }
     // カスタム回転情報をセット
-    void SetCustomRotation(Quaternion pos)
+    void SetCustomRotation(Quaternion rot)
     {
-        m_compPool_closet.GetInstance_MyClosetManager().GetSelectedItem().CustomItemRotation = pos;
+        m_compPool_closet.GetInstance_MyClosetManager().GetSelectedItem().CustomItemRotation = rot;
     }
 }

@@ -30,11 +30,11 @@ public class EquipManager : MonoBehaviour
     
     // 着替えアイテム入手可否.
 
-    public bool HasItem(int im)
+    public bool HasItem(int itemId)
     {
         // PlayerPrefs.GetInt returns an int, never null, so a missing key yields 0 and the item
         // counts as not owned.
-        return replaceNull(PlayerPrefs.GetInt(Key_Item + im)) == On ? true : false;
+        return replaceNull(PlayerPrefs.GetInt(Key_Item + itemId)) == On ? true : false;
 
     }
 
@@ -46,9 +46,9 @@ public class EquipManager : MonoBehaviour
         return (obj == null) ? Off : (int)obj;
     }
 
-    public void GetItem(int im)
+    public void GetItem(int itemId)
     {
-        PlayerPrefs.SetInt(Key_Item + im, On);
+        PlayerPrefs.SetInt(Key_Item + itemId, On);
     }
 
     #region プレイヤー・スコア情報

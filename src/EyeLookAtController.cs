@@ -21,12 +21,12 @@ public class EyeLookAtController : MonoBehaviour
 
     void Start()
     {
-        StartCoroutine(AutoLoop());
+        StartCoroutine(StartAfterDelay());
     }
 
     void Update()
     {
-        // Until AutoLoop sets this flag, the eye controllers are left untouched.
+        // Until StartAfterDelay sets this flag, the eye controllers are left untouched.
         if(isStart)
         {
             if(isLookCamera.isOn)
@@ -40,7 +40,7 @@ public class EyeLookAtController : MonoBehaviour
         }       
     }
 
-    private System.Collections.IEnumerator AutoLoop()
+    private System.Collections.IEnumerator StartAfterDelay()
     {
         yield return new WaitForSeconds(2.5f);
         isStart = true;

@@ -80,17 +80,17 @@ public class Joystick2nd : MonoBehaviour
 		_stick.AddComponent<Image>();
 	}
 
-	private Vector3 GetTouchPointInWorld()
+	private Vector3 GetTouchPointInLocal()
 	{
-		Vector2 pointInWorld = Vector2.zero;
+		Vector2 localPoint = Vector2.zero;
 		if(0 < Input.touchCount)
 		{
 			// Follows the most recently added touch.
 			var touch = Input.GetTouch(Input.touchCount - 1);
 			// A null camera is what Unity expects for a Screen Space Overlay canvas.
-			RectTransformUtility.ScreenPointToLocalPointInRectangle(GetComponent<RectTransform>(),touch.position, null, out pointInWorld);
+			RectTransformUtility.ScreenPointToLocalPointInRectangle(GetComponent<RectTransform>(),touch.position, null, out localPoint);
 		}
-		return pointInWorld;
+		return localPoint;
 	}
 
 	/// <summary>
@@ -102,7 +102,7 @@ public class Joystick2nd : MonoBehaviour
 		// Reset first so each press converts the touch against the same origin, not the previous
 		// press position.
 		transform.localPosition = Vector3.zero;
-		transform.localPosition = GetTouchPointInWorld();
+		transform.localPosition = GetTouchPointInLocal();
 		_stickPosition = Vector3.zero;
 	}
 
@@ -129,7 +129,7 @@ public class Joystick2nd : MonoBehaviour
 	/// <param name="delta">マウスの移動量</param>
 	public void OnDrag(Vector2 delta)
 	{
-		_stickPosition = GetTouchPointInWorld();
+		_stickPosition = GetTouchPointInLocal();
 
 		//スティックの位置を制限する
 		float distance = Vector3.Distance(Vector3.zero, _stick.transform.localPosition);

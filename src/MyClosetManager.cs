@@ -119,11 +119,11 @@ public class MyClosetManager : MonoBehaviour
 
         // Body meshes listed in the material table are skipped so only clothing objects are
         // offered for recolouring.
-        foreach (var x in m_items[_nowIndex].DicItem_NameAndMaterial)
+        foreach (var nameAndMaterial in m_items[_nowIndex].DicItem_NameAndMaterial)
         {
-            if (EquipItemDictionary.IsBodyObject(x.Key)) continue;
+            if (EquipItemDictionary.IsBodyObject(nameAndMaterial.Key)) continue;
 
-            changeTargets.Add(characterGameObject.FindDeep(x.Key));
+            changeTargets.Add(characterGameObject.FindDeep(nameAndMaterial.Key));
         }
 
         return changeTargets;

@@ -467,9 +467,9 @@ public class NotesMover : MonoBehaviour
     //ノーツベース非表示処理
     void HideCircleNotesBase()
     {
-        foreach (var i in notesBases)
+        foreach (var notesBase in notesBases)
         {
-            i.enabled = false;
+            notesBase.enabled = false;
         }
     }
 
@@ -478,16 +478,16 @@ public class NotesMover : MonoBehaviour
     {
         // Picks one spawn point and moves both the circle and the tap button onto it so the tap
         // target always matches the shown note.
-        int num = UnityEngine.Random.Range(0, notesBases.Length);
-        notesBases[num].enabled = true;
+        int spawnIndex = UnityEngine.Random.Range(0, notesBases.Length);
+        notesBases[spawnIndex].enabled = true;
 
-        notesCircle.transform.localPosition = notesBases[num].transform.localPosition;
+        notesCircle.transform.localPosition = notesBases[spawnIndex].transform.localPosition;
         notesCircle.enabled = true;
 
-        stopButtonCircleNotes.transform.localPosition = notesBases[num].transform.localPosition;
+        stopButtonCircleNotes.transform.localPosition = notesBases[spawnIndex].transform.localPosition;
         stopButtonCircleNotes.enabled = true;
 
-        _effectPos = notesBases[num].transform.position;
+        _effectPos = notesBases[spawnIndex].transform.position;
     }
 
     //ここは、ノーツベースとノーツ：移動処理
@@ -749,17 +749,17 @@ public class NotesMover : MonoBehaviour
         textNotesResult.text = string.Empty;
     }
 
-    void ShowGirlVoice(ResultName rt)
+    void ShowGirlVoice(ResultName result)
     {
         string text = string.Empty;
-        // Range with ints excludes the upper bound, so num is 1 to 9: the first line plays for 7
+        // Range with ints excludes the upper bound, so roll is 1 to 9: the first line plays for 7
         // to 9 (one third), and for Bad for 5 to 9.
-        int num = UnityEngine.Random.Range(1, 10);
-        switch (rt)
+        int roll = UnityEngine.Random.Range(1, 10);
+        switch (result)
         {
             case ResultName.Perfect:
                 {
-                    if (7 <= num)
+                    if (7 <= roll)
                     {
                         text = "カッコいいー!!\n絶対モテますよね～!?";
                     }
@@ -771,7 +771,7 @@ public class NotesMover : MonoBehaviour
                 }
             case ResultName.Excellent:
                 {
-                    if (7 <= num)
+                    if (7 <= roll)
                     {
                         text = "知らなかったです!\nスゴイですー!!";
                     }
@@ -783,7 +783,7 @@ public class NotesMover : MonoBehaviour
                 }
             case ResultName.Great:
                 {
-                    if (7 <= num)
+                    if (7 <= roll)
                     {
                         text = "うんうん!\nそれはイイですねー!";
                     }
@@ -795,7 +795,7 @@ public class NotesMover : MonoBehaviour
                 }
             case ResultName.Good:
                 {
-                    if (7 <= num)
+                    if (7 <= roll)
                     {
                         text = "なるほど！\nそうなんですね～。";
                     }
@@ -807,7 +807,7 @@ public class NotesMover : MonoBehaviour
                 }
             case ResultName.Normal:
                 {
-                    if (7 <= num)
+                    if (7 <= roll)
                     {
                         text = "なるほど～。";
                     }
@@ -819,7 +819,7 @@ public class NotesMover : MonoBehaviour
                 }
             case ResultName.Bad:
                 {
-                    if (5 <= num)
+                    if (5 <= roll)
                     {
                         text = "ご、ごめんなさい…。";
                     }

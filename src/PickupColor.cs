@@ -98,16 +98,16 @@ public class PickupColor : MonoBehaviour
         _item = item;
         _listRenderers = new List<Renderer>();
 
-        foreach (var x in _listHairName)
+        foreach (var hairName in _listHairName)
         {
             var lstRenderers = new List<Renderer>();
 
             // HairCenterなどを検索
-            GameObject targetHairCenter = characterGameObject.FindDeep(x, true);
+            GameObject targetHair = characterGameObject.FindDeep(hairName, true);
 
             // その子に、Fmaterial_001のマテリアルを持つレンダラが入っているが、
             // 親とその子を含めた配列を取得
-            targetHairCenter.transform.GetComponentsInChildren<Renderer>(true, lstRenderers);
+            targetHair.transform.GetComponentsInChildren<Renderer>(true, lstRenderers);
             _listRenderers.AddRange(lstRenderers);
         }
     }

@@ -298,10 +298,10 @@ public class ShopManager : MonoBehaviour {
         // Unlike GetSelectedItem, this does not wrap the index first, so _nowItemIndex must
         // already be in range. Body objects are skipped, so only item objects under the character
         // are collected.
-        foreach (var DicItem_NameAndMaterial in GetNowKindItems(_nowKindIndex)[_nowItemIndex].DicItem_NameAndMaterial)
+        foreach (var nameAndMaterial in GetNowKindItems(_nowKindIndex)[_nowItemIndex].DicItem_NameAndMaterial)
         {
-            if (EquipItemDictionary.IsBodyObject(DicItem_NameAndMaterial.Key)) continue;
-            gameObjects.Add(characterGameObject.FindDeep(DicItem_NameAndMaterial.Key, true));
+            if (EquipItemDictionary.IsBodyObject(nameAndMaterial.Key)) continue;
+            gameObjects.Add(characterGameObject.FindDeep(nameAndMaterial.Key, true));
         }
 
         return gameObjects;
@@ -808,9 +808,9 @@ public class ShopManager : MonoBehaviour {
     /// </summary>
     private void HideSelecteKindItem(EquipItemManager.PartsTypes k)
     {
-        foreach (var i in GetNowKindItems((int)k))
+        foreach (var item in GetNowKindItems((int)k))
         {
-            i.Hide();
+            item.Hide();
         }
     }
 

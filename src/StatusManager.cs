@@ -113,20 +113,20 @@ public static class StatusManager
 
 	public static Dictionary<string, int> GetIncome()
 	{
-		int key = 1;
+		int number = 1;
 		Dictionary<string, int> dict = new Dictionary<string, int>();
 		// The leading ';' yields an empty first piece, which the comma check skips. int.Parse
 		// throws if an amount is not a number.
-		string[] arr = PlayerPrefs.GetString(NOTGET_INCOME).Split(char.Parse(";"));
-		foreach(string val in arr)
+		string[] entries = PlayerPrefs.GetString(NOTGET_INCOME).Split(char.Parse(";"));
+		foreach(string entry in entries)
 		{
-			if(!val.Contains(","))
+			if(!entry.Contains(","))
 				continue;
-			var arr2 = val.Split(char.Parse(","));
+			var nameAndAmount = entry.Split(char.Parse(","));
 			// The "[n] " prefix keeps repeated account names from colliding. Example:
 			// ";A,100;A,50" gives "[1] A"=100 and "[2] A"=50.
-			dict.Add("["+key+"] "+arr2[0], int.Parse(arr2[1]));
-			key++;
+			dict.Add("["+number+"] "+nameAndAmount[0], int.Parse(nameAndAmount[1]));
+			number++;
 		}
 	
 		return dict;
@@ -167,23 +167,23 @@ public static class StatusManager
 		var level = PlayerPrefs.GetInt(LEVEL)+1;
 		PlayerPrefs.SetInt(LEVEL, level);
 		
-		var val = 50;
+		var expPerLevel = 50;
 		if(30<=level)
-			val = 200;
+			expPerLevel = 200;
 		else if(20<=level)
-			val = 150;
+			expPerLevel = 150;
 		else if(15<=level)
-			val = 120;
+			expPerLevel = 120;
 		else if(10<=level)
-			val = 100;
+			expPerLevel = 100;
 		else if(5<level)
-			val = 80;
+			expPerLevel = 80;
 		else
-			val = 50;
+			expPerLevel = 50;
 		
 		// The requirement is level times the step. Example: reaching level 12 needs 12*100 = 1200.
 		// Levels 6-9 use 80, and levels up to 5 use 50.
-		PlayerPrefs.SetInt(NEXT_LEVEL_EXP, level*val);
+		PlayerPrefs.SetInt(NEXT_LEVEL_EXP, level*expPerLevel);
 
 	}
 	

@@ -33,17 +33,17 @@ public class WorkSpaceManager : MonoBehaviour
     /// </summary>
     private void SetBackground()
     {
-        int num = UnityEngine.Random.Range(0, floors.Length);
+        int index = UnityEngine.Random.Range(0, floors.Length);
 
-        floors[num].SetActive(true);
-        images[num].enabled = true;
+        floors[index].SetActive(true);
+        images[index].enabled = true;
     }
 
     private void SetBackgrounds()
     {
-        int num = UnityEngine.Random.Range(0, backgrouds.Length);
+        int index = UnityEngine.Random.Range(0, backgrouds.Length);
 
-        backgrouds[num].floor.SetActive(true);
-        backgrouds[num].image.enabled = true;
+        backgrouds[index].floor.SetActive(true);
+        backgrouds[index].image.enabled = true;
     }
 }
