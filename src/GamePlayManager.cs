@@ -335,12 +335,12 @@ public class GamePlayManager : MonoBehaviour
         // The grade comes from the NotesMover result's loveRate. The bands are 85+ Perfect, 75-84
         // Excellent, 65-74 Great, 60-64 Good, 51-59 Normal, 36-50 Bad, and 35 or less Poor. The
         // last two bounds are strict.
-        if(85 <= m_compPool.GetInstance_NotesMover().GetGameResult().loveRate) return NotesMover.ResultName.Perfect;
-        if(75 <= m_compPool.GetInstance_NotesMover().GetGameResult().loveRate) return NotesMover.ResultName.Excellent;
-        if(65 <= m_compPool.GetInstance_NotesMover().GetGameResult().loveRate) return NotesMover.ResultName.Great;
-        if(60 <= m_compPool.GetInstance_NotesMover().GetGameResult().loveRate) return NotesMover.ResultName.Good;
-        if(50 <  m_compPool.GetInstance_NotesMover().GetGameResult().loveRate) return NotesMover.ResultName.Normal;
-        if(35 <  m_compPool.GetInstance_NotesMover().GetGameResult().loveRate) return NotesMover.ResultName.Bad;
+        if(85 <= lovePoint) return NotesMover.ResultName.Perfect;
+        if(75 <= lovePoint) return NotesMover.ResultName.Excellent;
+        if(65 <= lovePoint) return NotesMover.ResultName.Great;
+        if(60 <= lovePoint) return NotesMover.ResultName.Good;
+        if(50 <  lovePoint) return NotesMover.ResultName.Normal;
+        if(35 <  lovePoint) return NotesMover.ResultName.Bad;
         return NotesMover.ResultName.Poor;
     }
 
