@@ -13,7 +13,7 @@ public class ComponentPool : MonoBehaviour
     private ButtonManager m_btnMgr;
 
     /// <summary>
-    /// Each object is found by name only once. The scene needs objects named GameManager,
+    /// The objects are found by name here in Awake only. The scene needs objects named GameManager,
     /// CostumeManager and ButtonManager. If one is missing, Find returns null and Awake throws.
     /// </summary>
     void Awake()

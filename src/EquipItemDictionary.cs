@@ -3328,8 +3328,7 @@ false, false, EquipItemManager.FashionType.All, 5)
             foreach (KeyValuePair<string, Material> entry in this.dicItem_NameAndMaterial)
             {
                 GameObject targetObj = parentObj.FindDeep(entry.Key, true);
-                // IsAllOfBodyObject is the wider set that includes BodyAll. Every body variant an
-                // item lists is hidden.
+                // Every body variant an item lists is hidden.
                 if (EquipItemDictionary.IsAllOfBodyObject(entry.Key))
                 {
                     targetObj.SetActive(false);

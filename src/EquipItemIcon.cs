@@ -12,8 +12,7 @@ public class EquipItemIcon : MonoBehaviour {
     public Sprite none;
 
     /// <summary>
-    /// Nine front-hair icons, A to I. The Japanese tag on each field gives the kind it belongs to,
-    /// in the same words the catalogue uses for kind names.
+    /// Nine front-hair icons, A to I. The Japanese tag on each field gives the kind it belongs to.
     /// </summary>
     public Sprite hairFont_A;     // 前髪
     public Sprite hairFont_B;     // 前髪
@@ -69,8 +68,7 @@ public class EquipItemIcon : MonoBehaviour {
     public Sprite eyeShadow_blue;     // アイシャドウ
 
     /// <summary>
-    /// Eyewear and hats share this run. The fields carry no kind, so the Japanese tag is the only
-    /// marker of where one kind ends.
+    /// Eyewear and hats share this run.
     /// </summary>
     public Sprite glasses_black;      // メガネ
     public Sprite glasses_red;        // メガネ

@@ -180,7 +180,7 @@ public class EquipManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Returns 0 when nothing was saved for the part, so item index 0 doubles as the default.
+    /// Returns the item id saved for the part by SetEquip, or 0 when nothing was saved.
     /// </summary>
     public int LoadEquipItemIndex(EquipItemManager.PartsTypes prt)
     {

@@ -42,8 +42,7 @@ public class GirlStatusManager : MonoBehaviour
     void SetMyStatus()
     {
 
-        // Labels show the type name only; the flag keeps the total value out of the label text
-        // because the score goes in its own text field.
+        // Labels show the type name only; the score goes in its own text field.
         labelMyCoolValue.text    = StatusManager.Translate_FavoriteType(EquipItemManager.FashionType.Cool, isShowTotalFashionValue: false);
         labelMyGirlyValue.text   = StatusManager.Translate_FavoriteType(EquipItemManager.FashionType.Girly, isShowTotalFashionValue: false);
         labelMySexyValue.text    = StatusManager.Translate_FavoriteType(EquipItemManager.FashionType.Sexy, isShowTotalFashionValue: false);

@@ -76,9 +76,9 @@ public class MensProfileManager : MonoBehaviour
     /// </summary>
     public MensProfileData[] GetProfileData_GroupA()
     {
-        // Builds fresh profiles on each call instead of returning entries from the profiles array,
-        // so LoveRate is reread from StatusManager and edits to these copies do not reach the
-        // cached profiles.
+        // Builds fresh profiles on each call instead of returning entries from the profiles array.
+        // Only what the profiles save (LoveRate, the earn flag and dates) is shared with the
+        // cached ones.
         return new MensProfileData[] {
             CreateProfile_Man1()
         };
@@ -351,7 +351,7 @@ public class MensProfileManager : MonoBehaviour
 
 
         p.LoveRateDecreaseDateTimeKey = KEY_LATESTMEET_DATETIME + p.MensId;
-        // Unlike the other suitors this interval is not a whole number of hours: 190 minutes.
+        // This interval is not a whole number of hours: 190 minutes.
         p.LoveRateDecreaseInterval = 190;
 
         // お小遣いゲット設定

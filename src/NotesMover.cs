@@ -343,8 +343,8 @@ public class NotesMover : MonoBehaviour
     }
 
     /// <summary>
-    /// Gaps shorten as the round nears its end; the last three notes use the shortest band for each
-    /// level.
+    /// Gaps come from a band per level in three stages: earlier notes, from half the notes on, and
+    /// the last three. For most levels the later bands are shorter.
     /// </summary>
     float GetNextInterval()
     {

@@ -49,7 +49,7 @@ public class PickupColor : MonoBehaviour
     private void SetHairNames()
     {
         // Names must match GameObjects under the character; FindDeep returning nothing for one
-        // would make the next line throw.
+        // would make SetChangeHairColor throw.
         _listHairName = new List<string>();
         _listHairName.Add("HairBack_Long");
         _listHairName.Add("HairBack_LongWide");

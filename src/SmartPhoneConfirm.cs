@@ -102,8 +102,7 @@ public class SmartPhoneConfirm : MonoBehaviour
     {
         // 減らす値はMAXメロメロ度全部
         int decValue = mensProfileMgr.GetMensProfileDatas(_targetMensId).MaxLoveRate;
-        // Subtracts the full maximum, which brings any current affection down by at least its
-        // whole range.
+        // Subtracts the full maximum, so the clamp leaves the love rate at 0.
         StatusManager.CalcMensLoveRate(_targetMensId, -decValue, mensProfileMgr.GetMensProfileDatas(_targetMensId).MaxLoveRate);
     }
 }

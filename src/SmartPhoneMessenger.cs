@@ -124,8 +124,7 @@ public class SmartPhoneMessenger : MonoBehaviour
 
 
 	/// <summary>
-	/// Stores the id before calling Init, which reads it. successRate is later compared with a
-	/// random value in the range 0 to 1.
+	/// Stores the id before calling Init, which reads it.
 	/// </summary>
 	public void OpenMessageWindow(MensId id, float successRate)
 	{

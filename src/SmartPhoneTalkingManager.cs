@@ -215,7 +215,7 @@ public class SmartPhoneTalkingManager : MonoBehaviour
 					//--------------------
 					//会話終了
 					case 4:
-						// The wait-for-reward script is one step shorter, so it ends at 4.
+						// The wait-for-reward script is two steps shorter, so it ends at 4.
 						m_spMgr.CloseTalkingWindow();
 						m_spMgr.OpenMensInformationWindow();
 						break;

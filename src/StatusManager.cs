@@ -155,7 +155,7 @@ public static class StatusManager
 			LevelUp();
 			isLvUp = true;
 			// Recursion repeats while the gain clears several levels. A gain that exactly reaches
-			// the requirement recurses with 0, which levels up again.
+			// the requirement recurses with 0, which only stores the new requirement.
 			CalcExp(Mathf.Abs(nextVal), ref isLvUp);	//オーバーしていれば次へ計算を回す。
 		}else{
 			PlayerPrefs.SetInt(NEXT_LEVEL_EXP, nextVal);
